@@ -1,0 +1,46 @@
+using Infragistics.Controls.Grid;
+using Infragistics.Controls.Menus; 
+using Infragistics.Portable.Runtime;
+using Infragistics.XF.DataVisualization;
+using Implementation = Infragistics.Controls.Grid.Implementation;
+using Xamarin.Forms;
+using Infragistics.Collections;
+
+namespace Infragistics.XamarinForms.Controls.Grids
+{
+	/// <summary>
+	/// Marks this list as a collection of core summary descriptions for the widget layer.
+	/// </summary>
+	[WidgetTreatAsCollectionAttribute("Infragistics.Controls.Grid.Implementation.ColumnSummaryDescription")]
+	public class ColumnSummaryDescriptionCollection : ObservableCollectionWrapper<ColumnSummaryDescription>, IXFWidgetExternalObject
+	{
+		internal readonly Infragistics.Controls.Grid.Implementation.ColumnSummaryDescriptionCollection _implementation;
+		object IXFWidgetExternalObject.XFInternalObject { get { return this.Implementation; } }
+
+        static ColumnSummaryDescriptionCollection()
+        {
+         	DataGridXFExternalObjectRegistration.Init();
+        }
+
+		public ColumnSummaryDescriptionCollection()
+			: this( new Infragistics.Controls.Grid.Implementation.ColumnSummaryDescriptionCollection() ) { }
+
+		/// <summary>
+		/// Reads wrap core items and writes unwrap them, so both lists hold the same summaries.
+		/// </summary>
+		internal ColumnSummaryDescriptionCollection( Infragistics.Controls.Grid.Implementation.ColumnSummaryDescriptionCollection impl )
+            : base( new AdapterNotifyCollection<ColumnSummaryDescription, Infragistics.Controls.Grid.Implementation.ColumnSummaryDescription>( impl, zz => (ColumnSummaryDescription)zz.ToXFExternalObject(), zz => (Infragistics.Controls.Grid.Implementation.ColumnSummaryDescription)zz.FromXFExternalObject() ) )
+		{
+			_implementation = impl;
+			_implementation.XfExternalObject = this;
+		}
+
+		internal Infragistics.Controls.Grid.Implementation.ColumnSummaryDescriptionCollection Implementation
+		{
+			get
+			{
+				return _implementation;
+			}
+		}
+	}
+}

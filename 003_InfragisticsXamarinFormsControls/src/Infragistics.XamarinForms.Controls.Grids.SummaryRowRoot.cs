@@ -1,0 +1,22 @@
+using Xamarin.Forms;
+using WF = Infragistics.Controls.Grid;
+using Infragistics.Controls.Primitives;
+using WFImplNS = Infragistics.Controls.Grid.Implementation;
+using XFControlsNS = Infragistics.XamarinForms.Controls;
+
+namespace Infragistics.XamarinForms.Controls.Grids
+{
+	public class SummaryRowRoot : Infragistics.XamarinForms.Controls.Grids.SummaryRow
+	{
+		/// <summary>
+		/// Ensures the registration has run before this type is first used.
+		/// </summary>
+		static SummaryRowRoot( )
+		{ 
+			Infragistics.XamarinForms.Controls.Grids.DataGridXfRendererExternalObjectRegistration.Init();
+		}
+		public SummaryRowRoot( )
+		{
+		}
+	}
+}

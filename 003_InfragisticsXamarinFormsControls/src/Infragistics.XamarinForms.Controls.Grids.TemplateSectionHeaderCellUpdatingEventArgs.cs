@@ -1,0 +1,74 @@
+using System;
+using WF = Infragistics.Controls.Grid;
+using WFImplNS = Infragistics.Controls.Grid.Implementation;
+using XFControlsNS = Infragistics.XamarinForms.Controls;
+using Xamarin.Forms;
+using Infragistics.Portable.Runtime;
+
+namespace Infragistics.XamarinForms.Controls.Grids
+{
+	public class TemplateSectionHeaderCellUpdatingEventArgs : EventArgs, IXFWidgetExternalObject
+	{
+		internal readonly WFImplNS.TemplateSectionHeaderCellUpdatingEventArgs _implementation;
+		static TemplateSectionHeaderCellUpdatingEventArgs()
+		{
+			Infragistics.XamarinForms.Controls.Grids.DataGridXFExternalObjectRegistration.Init();
+		}
+		/// <summary>
+		/// With no arguments, a fresh internal args object is created and wrapped.
+		/// </summary>
+		public TemplateSectionHeaderCellUpdatingEventArgs( )
+			:this(new WFImplNS.TemplateSectionHeaderCellUpdatingEventArgs() )
+		{
+		}
+
+		internal TemplateSectionHeaderCellUpdatingEventArgs(WFImplNS.TemplateSectionHeaderCellUpdatingEventArgs impl)
+		{
+			this._implementation = impl;
+			// This back-link from the internal args to this wrapper lets the same wrapper be found
+			// again from the internal object.
+			this._implementation.XfExternalObject = this;
+		}
+
+		#region Properties
+		/// <summary>
+		/// Content and NeedsLayout exist only on this wrapper and are not copied into the internal
+		/// args.
+		/// </summary>
+		public ContentView Content { get; set; }
+		public Infragistics.XamarinForms.Controls.Grids.TemplateSectionHeaderCellInfo CellInfo
+		{
+			get
+			{
+				return (Infragistics.XamarinForms.Controls.Grids.TemplateSectionHeaderCellInfo)WidgetUtilities.ToXFExternalObject( this.Implementation.CellInfo );
+			}
+			set
+			{
+				// The unwrapped value must be a TemplateSectionHeaderCellModel. A non-null object
+				// of any other type makes the cast throw.
+				this.Implementation.CellInfo = (Infragistics.Controls.Grid.Implementation.TemplateSectionHeaderCellModel)WidgetUtilities.FromXFExternalObject(value);
+			}
+		}
+		internal WFImplNS.TemplateSectionHeaderCellUpdatingEventArgs Implementation
+		{
+			get
+			{
+				return this._implementation;
+			}
+		}
+
+		/// <summary>
+		/// Explicit interface for <see cref="XFInternalObject"/>, which is used internally by XamarinForms DataGrid
+		/// </summary>
+		object IXFWidgetExternalObject.XFInternalObject
+		{
+			get
+			{
+				return this._implementation;
+			}
+		}
+
+		public bool NeedsLayout { get; set; }
+		#endregion
+	}
+}

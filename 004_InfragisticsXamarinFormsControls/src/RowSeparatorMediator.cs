@@ -1,0 +1,38 @@
+using Infragistics.Portable.Runtime;
+using Infragistics.Portable.DataGrid;
+using Xamarin.Forms;
+using ID=Infragistics.Core.DataGrid;
+using Infragistics.Xamarin.Android;
+using Infragistics.Core;
+using T=Infragistics.Controls.Grids;
+using Infragistics.XamarinForms.Controls;
+
+namespace Infragistics.XamarinForms.Controls.Grids
+{
+	internal partial class RowSeparatorMediator<TElement, TNative> : ID.DefinitionBaseMediator<TElement, TNative>
+		where TElement : RowSeparator
+		where TNative : T.RowSeparator
+	{
+		internal RowSeparatorMediator(TNative native) : base(native)
+		{
+		}
+
+		protected override void OnElementChanged(TElement oldElement, TElement newElement)
+		{
+			base.OnElementChanged(oldElement, newElement);
+		}
+
+		/// <summary>
+		/// Nothing row-separator-specific is copied before the base call.
+		/// </summary>
+		internal override void OnElementPropertyChanged(string propertyName)
+		{
+			base.OnElementPropertyChanged(propertyName);
+		}
+
+		internal override void OnNativePropertyChanged(string propertyName)
+		{
+			base.OnNativePropertyChanged(propertyName);
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using Infragistics.Portable.Runtime;
+using Infragistics.Portable.DataGrid;
+using Xamarin.Forms;
+using ID=Infragistics.Core.DataGrid;
+using Infragistics.Xamarin.Android;
+using Infragistics.Core;
+using T=Infragistics.Controls.Grids;
+using Infragistics.XamarinForms.Controls;
+
+namespace Infragistics.XamarinForms.Controls.Grids
+{
+	internal partial class SummaryRowSectionMediator<TElement, TNative> : SummaryRowMediator<TElement, TNative>
+		where TElement : SummaryRowSection
+		where TNative : T.SummaryRowSection
+	{
+		internal SummaryRowSectionMediator(TNative native) : base(native)
+		{
+		}
+
+		protected override void OnElementChanged(TElement oldElement, TElement newElement)
+		{
+			base.OnElementChanged(oldElement, newElement);
+		}
+
+		internal override void OnElementPropertyChanged(string propertyName)
+		{
+			base.OnElementPropertyChanged(propertyName);
+		}
+
+		internal override void OnNativePropertyChanged(string propertyName)
+		{
+			base.OnNativePropertyChanged(propertyName);
+		}
+	}
+}
