@@ -1,6 +1,5 @@
 using VeldeTra.Models.Models;
 using VeldeTra.Models;
-using VeldeTra.Settings;
 using Microsoft.AppCenter.Crashes;
 using Newtonsoft.Json;
 using System;

@@ -6,7 +6,6 @@ using VeldeTra.Models.Models;
 using Microsoft.AppCenter.Crashes;
 using Newtonsoft.Json;
 using System.Linq;
-using VeldeTra.Models.Messages;
 using VeldeTra.Services;
 using VeldeTra.Views;
 using Xamarin.Forms;

@@ -3,7 +3,6 @@ using VeldeTra.Models;
 using System.Collections.Generic;
 using VeldeTra.Services;
 using VeldeTra.Views;
-using VeldeTra.Models.Messages;
 using Xamarin.Forms;
 
 

@@ -1,4 +1,3 @@
-using VeldeTra.Classes;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,5 +1,4 @@
 using VeldeTra.ViewModels;
-using Infragistics.Controls.Charts;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

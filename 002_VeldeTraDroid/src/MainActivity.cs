@@ -1,0 +1,17 @@
+using Android.App;
+using Android.OS;
+using Xamarin.Forms.Platform.Android;
+
+namespace VeldeTra.Droid
+{
+    [Activity(Label = "VeldeTra", MainLauncher = true)]
+    public class MainActivity : FormsAppCompatActivity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            Forms.Init(this, savedInstanceState);
+            LoadApplication(new App());
+        }
+    }
+}
