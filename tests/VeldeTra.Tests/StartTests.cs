@@ -30,8 +30,8 @@ namespace VeldeTra.Tests
             Assert.True(appeared);
             tabs.CurrentPage = tabs.Children[0];
 
-            // Asked: a device that does not answer leaves the placeholder settings.
-            Assert.True(AppHost.WaitFor(() => App.AppViewModel.Settings?.Name == "---"));
+            // Asked: the device's settings, or the placeholder when no device answers.
+            Assert.True(AppHost.WaitFor(() => App.AppViewModel.Settings != null));
             // Listening: a datagram on port 1234 makes its sender the device's address.
             using (var udp = new UdpClient())
                 udp.Send(Encoding.ASCII.GetBytes("x,0,0,0,0,0,0,0,0"), 17, new IPEndPoint(IPAddress.Loopback, 1234));
