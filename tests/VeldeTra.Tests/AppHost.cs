@@ -18,6 +18,7 @@ namespace VeldeTra.Tests
             var home = Path.Combine(Path.GetTempPath(), "veldetra-tests-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("HOME", home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+            Environment.SetEnvironmentVariable("VELDETRA_DEVICE_ADDRESS", "127.0.0.1");
             Launcher.AndroidSystem.Start(false, CancellationToken.None).Wait();
             return (NavigationPage)Application.Current.MainPage;
         });

@@ -114,7 +114,7 @@ namespace VeldeTra.Services
         public async Task<bool> SaveDeviceParams(string jsonBody)
         {
    
-            var uri = $"http://192.168.4.1:1234/device";
+            var uri = $"http://{AppConstants.DeviceAddress}:1234/device";
 
             using (var client = new HttpClient())
             {
@@ -146,7 +146,7 @@ namespace VeldeTra.Services
         public async Task<bool> SaveDeviceSetup(string jsonBody)
         {
             
-            var uri = $"http://192.168.4.1:1234/setup";
+            var uri = $"http://{AppConstants.DeviceAddress}:1234/setup";
 
             using (var client = new HttpClient())
             {
