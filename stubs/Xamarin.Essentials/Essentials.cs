@@ -14,11 +14,17 @@ namespace Xamarin.Essentials
     {
     }
 
+    static class Folders
+    {
+        /// <summary>The app's own folder under the user's configuration folder, made on first use.</summary>
+        public static string App => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "VeldeTra");
+    }
+
     public static class Preferences
     {
         static readonly object gate = new object();
 
-        static string FilePath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VeldeTra", "preferences.txt");
+        static string FilePath => Path.Combine(Folders.App, "preferences.txt");
 
         public static string Get(string key, string defaultValue) => Read(key) ?? defaultValue;
         public static bool Get(string key, bool defaultValue) => Read(key) is string s ? bool.Parse(s) : defaultValue;
@@ -142,7 +148,7 @@ namespace Xamarin.Essentials
 
     public static class FileSystem
     {
-        public static string CacheDirectory => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VeldeTra", "cache");
+        public static string CacheDirectory => Path.Combine(Folders.App, "cache");
     }
 
     public class EmailAttachment
@@ -166,7 +172,7 @@ namespace Xamarin.Essentials
     public static class Email
     {
         /// <summary>Each composed message gets a folder here with message.txt and its attachments.</summary>
-        public static string Outbox => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VeldeTra", "outbox");
+        public static string Outbox => Path.Combine(Folders.App, "outbox");
 
         public static Task ComposeAsync(EmailMessage message)
         {

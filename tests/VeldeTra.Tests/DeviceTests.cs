@@ -1,0 +1,89 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Android.Widget;
+using VeldeTra.Models;
+using VeldeTra.ViewModels;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+
+namespace VeldeTra.Tests
+{
+    /// <summary>The device stand-in, run as its own program beside the app for one test class.</summary>
+    public sealed class Device : IDisposable
+    {
+        readonly Process process = Process.Start(new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Device.dll")) { RedirectStandardOutput = true });
+
+        public Device()
+        {
+            _ = AppHost.MainPage;
+            process.StandardOutput.ReadLine();
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+            process.WaitForExit();
+        }
+    }
+
+    [Collection("App")]
+    public class DeviceTests : IClassFixture<Device>
+    {
+        static AppViewModel App => VeldeTra.App.AppViewModel;
+
+        public DeviceTests()
+        {
+            Assert.True(AppHost.WaitFor(() => App.IsActive && App.Settings?.Name == "RS425DC", 10000));
+        }
+
+        [Fact]
+        public void ReadingsFromTheDeviceReachTheApp()
+        {
+            var tick = App.LastTick;
+            Assert.True(AppHost.WaitFor(() => App.LastTick > tick));
+            Assert.InRange(App.LastReading.Speed, 1200, 1800);
+            Assert.Equal(App.LastReading.RawTorqueNM, App.LastReading.Torque);
+            Assert.Equal("127.0.0.1", App.IPAddress.ToString());
+        }
+
+        [Fact]
+        public void ZeroTorqueBringsTheTorqueToAboutZero()
+        {
+            App.ZeroTorqueCommand.Execute(null);
+            Assert.True(AppHost.WaitFor(() => Toast.Shown.LastOrDefault()?.StartsWith("Device Zeroed to") == true));
+            var tick = App.LastTick;
+            Assert.True(AppHost.WaitFor(() => App.LastTick > tick));
+            Assert.InRange(App.LastReading.RawTorqueNM, -3, 3);
+        }
+
+        [Fact]
+        public void ReadingsAreSavedAgainstTheLogBeingLogged()
+        {
+            var log = new Log { Name = "bench run", Date = DateTime.Now };
+            VeldeTra.App.Database.SaveLog(log).GetAwaiter().GetResult();
+            var detail = new LogDetailViewModel(log);
+            detail.StartLoggingCommand.Execute(null);
+            Assert.Equal("Logging", detail.Status);
+            Assert.True(AppHost.WaitFor(() => detail.Count >= 3));
+            detail.StopLoggingCommand.Execute(null);
+            Assert.False(App.IsLogging);
+            var saved = VeldeTra.App.Database.GetReadings(log.Id).GetAwaiter().GetResult();
+            Assert.True(saved.Count >= 3);
+            Assert.All(saved, r => Assert.InRange(r.Speed, 1200, 1800));
+        }
+    }
+
+    [Collection("App")]
+    public class NoDeviceTests
+    {
+        [Fact]
+        public void ZeroTorqueWithNoDeviceSaysNotConnected()
+        {
+            Assert.True(AppHost.WaitFor(() => !VeldeTra.App.AppViewModel.IsActive));
+            VeldeTra.App.AppViewModel.ZeroTorqueCommand.Execute(null);
+            Assert.StartsWith("Not connected:", FormsAppCompatActivity.Alerts.Last());
+        }
+    }
+}
