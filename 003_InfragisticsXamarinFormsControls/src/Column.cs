@@ -3,7 +3,6 @@ using Infragistics.Controls.Grid;
 using Infragistics.Controls.Grid.Implementation;
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
-using Infragistics.XamarinForms.Models;
 using ColumnWidthImpl = Infragistics.Controls.Grid.Implementation.ColumnWidth;
 
 namespace Infragistics.XamarinForms.Controls.Grids

@@ -1,7 +1,5 @@
 using Infragistics.Controls.Grid;
-using Infragistics.Controls.Menus; 
 using Infragistics.Portable.Runtime;
-using Infragistics.XF.DataVisualization;
 using Implementation = Infragistics.Controls.Grid.Implementation;
 using Xamarin.Forms;
 

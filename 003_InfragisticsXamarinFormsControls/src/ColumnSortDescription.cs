@@ -1,8 +1,6 @@
 using System;
 using Infragistics.Controls.Grid;
-using Infragistics.Controls.Menus; 
 using Infragistics.Portable.Runtime;
-using Infragistics.XF.DataVisualization;
 using Implementation = Infragistics.Controls.Grid.Implementation;
 using Xamarin.Forms;
 using Infragistics.Core.Controls.DataSource;

@@ -1,5 +1,4 @@
 using Infragistics.Controls.Grid.Implementation;
-using Infragistics.Controls.Core.DataSource.Implementation;
 namespace Infragistics.XamarinForms.Controls.Grids
 {
     /// <summary>

@@ -1,11 +1,7 @@
 using Xamarin.Forms;
 using INFPUB = Infragistics.Controls.Grid;
 using INFCORE = Infragistics.Controls.Grid.Implementation;
-using INFPLAT = Infragistics.Controls.Grid.Platform;
 using INF = Infragistics.Portable.Runtime;
-using Infragistics.Portable.Component;
-using GSP = Infragistics.Controls.Grid.Primitives;
-using Infragistics.XamarinForms.Controls.Shared.Primitives;
 using Infragistics.Collections;
 
 namespace Infragistics.XamarinForms.Controls.Grids

@@ -1,9 +1,7 @@
 using Xamarin.Forms;
 using INFPUB = Infragistics.Controls.Grid;
 using INFCORE = Infragistics.Controls.Grid.Implementation;
-using INFPLAT = Infragistics.Controls.Grid.Platform;
 using INF = Infragistics.Portable.Runtime;
-using Infragistics.Portable.Component;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {

@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using WF = Infragistics.Controls.Grid;
-using Infragistics.Controls.Primitives;
 using WFImplNS = Infragistics.Controls.Grid.Implementation;
 using XFControlsNS = Infragistics.XamarinForms.Controls;
 

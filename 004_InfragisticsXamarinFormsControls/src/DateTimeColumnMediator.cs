@@ -1,9 +1,7 @@
 using System;
 using Android.Content;
 using Android.Runtime;
-using Infragistics.Controls.DataSources;
 using Infragistics.Controls.Grids;
-using Infragistics.XamarinForms.Controls.Primitives;
 
 #region DateTimeColumnMediator
 

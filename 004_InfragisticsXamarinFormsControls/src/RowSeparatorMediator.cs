@@ -1,15 +1,12 @@
 using Infragistics.Portable.Runtime;
-using Infragistics.Portable.DataGrid;
 using Xamarin.Forms;
-using ID=Infragistics.Core.DataGrid;
-using Infragistics.Xamarin.Android;
 using Infragistics.Core;
 using T=Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
-	internal partial class RowSeparatorMediator<TElement, TNative> : ID.DefinitionBaseMediator<TElement, TNative>
+	internal partial class RowSeparatorMediator<TElement, TNative> : DefinitionBaseMediator<TElement, TNative>
 		where TElement : RowSeparator
 		where TNative : T.RowSeparator
 	{

@@ -1,17 +1,14 @@
 using System;
 using System.Text;
 using Infragistics.Portable.Runtime;
-using Infragistics.Portable.DataGrid;
 using Xamarin.Forms;
-using ID=Infragistics.Core.DataGrid;
-using Infragistics.Xamarin.Android;
 using Infragistics.Core;
 using T=Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
-	internal partial class SummaryRowMediator<TElement, TNative> : ID.DefinitionBaseMediator<TElement, TNative>
+	internal partial class SummaryRowMediator<TElement, TNative> : DefinitionBaseMediator<TElement, TNative>
 		where TElement : SummaryRow
 		where TNative : T.SummaryRow
 	{

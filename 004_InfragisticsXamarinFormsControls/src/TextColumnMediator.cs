@@ -1,8 +1,5 @@
 using Infragistics.Portable.Runtime;
-using Infragistics.Portable.DataGrid;
 using Xamarin.Forms;
-using ID=Infragistics.Core.DataGrid;
-using Infragistics.Xamarin.Android;
 using Infragistics.Core;
 using T=Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;

@@ -5,6 +5,8 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms.Platform.Android;
 using AView = Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Infragistics.XamarinForms.Controls.Grids.XamDataGrid), typeof(Infragistics.XamarinForms.Controls.Grids.XamDataGridRenderer))]
+
 namespace Infragistics.XamarinForms.Controls.Grids
 {
     /// <summary>

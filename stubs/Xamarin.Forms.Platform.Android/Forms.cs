@@ -31,6 +31,9 @@ namespace Xamarin.Forms.Platform.Android
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, ResourcesProvider>();
             Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
+            // An assembly loaded later, such as a control library a page first uses, brings its
+            // renderers with it.
+            AppDomain.CurrentDomain.AssemblyLoad += (sender, e) => Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
             IsInitialized = true;
         }
 

@@ -20,6 +20,8 @@ namespace VeldeTra.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
             Environment.SetEnvironmentVariable("VELDETRA_DEVICE_ADDRESS", "127.0.0.1");
             Launcher.AndroidSystem.Start(false, CancellationToken.None).Wait();
+            // The database makes its tables in the background once first used.
+            WaitFor(() => App.Database.GetLogs().ContinueWith(t => !t.IsFaulted).Result);
             return (NavigationPage)Application.Current.MainPage;
         });
 

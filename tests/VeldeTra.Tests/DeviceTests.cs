@@ -5,6 +5,8 @@ using System.Linq;
 using Android.Widget;
 using VeldeTra.Models;
 using VeldeTra.ViewModels;
+using VeldeTra.Views;
+using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
 
@@ -35,7 +37,7 @@ namespace VeldeTra.Tests
 
         public DeviceTests()
         {
-            Assert.True(AppHost.WaitFor(() => App.IsActive && App.Settings?.Name == "RS425DC", 10000));
+            Assert.True(AppHost.WaitFor(() => App.IsActive && App.Settings != null && App.Settings.Name != "---", 10000));
         }
 
         [Fact]
@@ -72,6 +74,22 @@ namespace VeldeTra.Tests
             var saved = VeldeTra.App.Database.GetReadings(log.Id).GetAwaiter().GetResult();
             Assert.True(saved.Count >= 3);
             Assert.All(saved, r => Assert.InRange(r.Speed, 1200, 1800));
+        }
+
+        [Fact]
+        public void SettingsPageSavesOutputModeAndNameToTheDeviceAndReloadsThem()
+        {
+            var page = AppHost.Tab<SettingsPage>();
+            var vm = (SettingsViewModel)page.BindingContext;
+            ((IButtonController)page.FindByName<Button>("DeviceButton")).SendClicked();
+            Assert.True(AppHost.WaitFor(() => vm.PageState == "device" && vm.SelectedTorqueAnalog.Key == "pm5v"));
+            var loaded = vm.DeviceSettings;
+            vm.SelectedTorqueAnalog = vm.TorqueAnalogList.First(m => m.Key == "p10v");
+            loaded.Name = "Bench";
+            ((IButtonController)page.Descendants().OfType<Button>().First(b => b.Text == "Save")).SendClicked();
+            Assert.True(AppHost.WaitFor(() => vm.DeviceSettings != loaded && !vm.IsBusy));
+            Assert.Equal(("Bench", "p10v"), (vm.DeviceSettings.Name, vm.DeviceSettings.TorqueDeviceParam.DacMode));
+            Assert.Equal("p10v", vm.SelectedTorqueAnalog.Key);
         }
     }
 

@@ -20,7 +20,7 @@ namespace VeldeTra.Tests
         {
             var tabs = AppHost.Tabs;
             Assert.IsType<ParentTabbedPage>(tabs);
-            Assert.Equal(new[] { "Support", "Connect" }, tabs.Children.Select(p => p.Title).Where(t => t == "Support" || t == "Connect"));
+            Assert.Equal(new[] { typeof(LivePage), typeof(LoggingPage), typeof(SettingsPage), typeof(SupportPage), typeof(WifiPage) }, tabs.Children.Select(p => p.GetType()));
             Assert.Same(tabs.Children[0], tabs.CurrentPage);
 
             var appeared = false;
@@ -34,8 +34,11 @@ namespace VeldeTra.Tests
             Assert.True(AppHost.WaitFor(() => App.AppViewModel.Settings != null));
             // Listening: a datagram on port 1234 makes its sender the device's address.
             using (var udp = new UdpClient())
-                udp.Send(Encoding.ASCII.GetBytes("x,0,0,0,0,0,0,0,0"), 17, new IPEndPoint(IPAddress.Loopback, 1234));
-            Assert.True(AppHost.WaitFor(() => IPAddress.Loopback.Equals(App.AppViewModel.IPAddress)));
+                Assert.True(AppHost.WaitFor(() =>
+                {
+                    udp.Send(Encoding.ASCII.GetBytes("x,0,0,0,0,0,0,0,0"), 17, new IPEndPoint(IPAddress.Loopback, 1234));
+                    return IPAddress.Loopback.Equals(App.AppViewModel.IPAddress);
+                }));
         }
 
         [Fact]
@@ -49,6 +52,7 @@ namespace VeldeTra.Tests
         [Fact]
         public void ConnectivityChangeFetchesTheDeviceSettingsAgain()
         {
+            _ = AppHost.MainPage;
             App.AppViewModel.Settings = new VeldeTra.Models.Models.DeviceSettings { Name = "---" };
             var output = new System.IO.StringWriter();
             var console = System.Console.Out;

@@ -29,6 +29,7 @@ namespace VeldeTra.Views
         protected override void OnSizeAllocated(double width, double height)
         {
             base.OnSizeAllocated(width, height);
+            App.AppViewModel.ScreenOrientation = width > height ? "landscape" : "portrait";
         }
 
         void CarouselView_OnCurrentItemChanged(object sender, CurrentItemChangedEventArgs e)

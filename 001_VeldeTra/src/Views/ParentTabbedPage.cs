@@ -7,6 +7,9 @@ namespace VeldeTra.Views
     {
         public ParentTabbedPage()
         {
+            Children.Add(new LivePage());
+            Children.Add(new LoggingPage());
+            Children.Add(new SettingsPage());
             Children.Add(new SupportPage());
             Children.Add(new WifiPage());
         }
