@@ -48,6 +48,10 @@ namespace VeldeTra.Tests
             Assert.InRange(App.LastReading.Speed, 1200, 1800);
             Assert.Equal(App.LastReading.RawTorqueNM, App.LastReading.Torque);
             Assert.Equal("127.0.0.1", App.IPAddress.ToString());
+            var header = AppHost.Tab<LivePage>().Descendants().OfType<VeldeTra.Views.Controls.ConnectionHeader>().First();
+            Assert.True(AppHost.WaitFor(() => header.Descendants().OfType<Label>().First().Text == "Device Name: " + App.Settings.Name));
+            var connected = (Color)Application.Current.Resources["dialNormal"];
+            Assert.True(AppHost.WaitFor(() => ((SolidColorBrush)header.Descendants().OfType<Xamarin.Forms.Shapes.Ellipse>().First().Fill).Color == connected));
         }
 
         [Fact]
