@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
@@ -20,8 +21,6 @@ namespace VeldeTra.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
             Environment.SetEnvironmentVariable("VELDETRA_DEVICE_ADDRESS", "127.0.0.1");
             Launcher.AndroidSystem.Start(false, CancellationToken.None).Wait();
-            // The database makes its tables in the background once first used.
-            WaitFor(() => App.Database.GetLogs().ContinueWith(t => !t.IsFaulted).Result);
             return (NavigationPage)Application.Current.MainPage;
         });
 
@@ -35,6 +34,21 @@ namespace VeldeTra.Tests
                 if (page is T found)
                     return found;
             throw new InvalidOperationException(typeof(T).Name + " is not a tab");
+        }
+
+        /// <summary>Runs the action as on a phone set to the given language, on every thread.</summary>
+        public static void InCulture(string name, Action action)
+        {
+            var (current, fallback) = (CultureInfo.CurrentCulture, CultureInfo.DefaultThreadCurrentCulture);
+            CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo(name);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                (CultureInfo.CurrentCulture, CultureInfo.DefaultThreadCurrentCulture) = (current, fallback);
+            }
         }
 
         public static bool WaitFor(Func<bool> condition, int milliseconds = 5000)

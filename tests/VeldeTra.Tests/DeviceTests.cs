@@ -2,8 +2,14 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using Android.Widget;
+using Newtonsoft.Json;
 using VeldeTra.Models;
+using VeldeTra.Services;
 using VeldeTra.ViewModels;
 using VeldeTra.Views;
 using Xamarin.Forms;
@@ -54,11 +60,18 @@ namespace VeldeTra.Tests
             Assert.True(AppHost.WaitFor(() => ((SolidColorBrush)header.Descendants().OfType<Xamarin.Forms.Shapes.Ellipse>().First().Fill).Color == connected));
         }
 
-        [Fact]
-        public void ZeroTorqueBringsTheTorqueToAboutZero()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(100)]
+        public void ZeroTorqueBringsTheTorqueToAboutZero(int offset)
         {
+            // The device's offset as found: its torque reads 40 to 60 Nm above it.
+            Assert.True(Task.Run(() => new DeviceSettingsService().SaveDeviceStator("{\"statorConfig\":{\"nm_cal_offset\":" + offset + "}}")).Result);
+            Assert.True(AppHost.WaitFor(() => App.LastReading.RawTorqueNM > offset + 30));
+            var toasts = Toast.Shown.Count;
             App.ZeroTorqueCommand.Execute(null);
-            Assert.True(AppHost.WaitFor(() => Toast.Shown.LastOrDefault()?.StartsWith("Device Zeroed to") == true));
+            Assert.True(AppHost.WaitFor(() => Toast.Shown.Count > toasts));
+            Assert.StartsWith("Device Zeroed to", Toast.Shown.Last());
             var tick = App.LastTick;
             Assert.True(AppHost.WaitFor(() => App.LastTick > tick));
             Assert.InRange(App.LastReading.RawTorqueNM, -3, 3);
@@ -106,6 +119,44 @@ namespace VeldeTra.Tests
             Assert.True(AppHost.WaitFor(() => !VeldeTra.App.AppViewModel.IsActive));
             VeldeTra.App.AppViewModel.ZeroTorqueCommand.Execute(null);
             Assert.StartsWith("Not connected:", FormsAppCompatActivity.Alerts.Last());
+        }
+
+        [Fact]
+        public void ZeroTorqueThatTheDeviceRefusesKeepsTheSettingsAndSaysSo()
+        {
+            _ = AppHost.MainPage;
+            App.IsMock = true;
+            var settings = new DeviceSettingsService().GetDeviceSettings().Result;
+            App.IsMock = false;
+            VeldeTra.App.AppViewModel.Settings = settings;
+            // A device that sends readings and its settings, and answers every save with an error.
+            var device = new HttpListener();
+            device.Prefixes.Add("http://127.0.0.1:1234/");
+            device.Start();
+            Task.Run(() =>
+            {
+                while (device.IsListening)
+                {
+                    var context = device.GetContext();
+                    context.Response.StatusCode = context.Request.HttpMethod == "GET" ? 200 : 500;
+                    context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(settings)));
+                    context.Response.Close();
+                }
+            });
+            try
+            {
+                using (var udp = new UdpClient())
+                    Assert.True(AppHost.WaitFor(() => udp.Send(Encoding.ASCII.GetBytes("R,50,1500,0,0,0,0,0,0"), 21, new IPEndPoint(IPAddress.Loopback, 1234)) > 0 && VeldeTra.App.AppViewModel.IsActive));
+                var toasts = Toast.Shown.Count;
+                VeldeTra.App.AppViewModel.ZeroTorqueCommand.Execute(null);
+                Assert.True(AppHost.WaitFor(() => Toast.Shown.Count > toasts));
+                Assert.Equal("Device not zeroed", Toast.Shown.Last());
+                Assert.Same(settings, VeldeTra.App.AppViewModel.Settings);
+            }
+            finally
+            {
+                device.Close();
+            }
         }
     }
 }

@@ -88,6 +88,14 @@ namespace VeldeTra.Tests
             Assert.Equal(new[] { "3000", "RPM", "3000" }, new[] { speed.ValueText, speed.UnitText, speed.PeakText });
             Assert.Equal(30, Bar("Speed"), 9);
             Assert.Equal(2 / 209.446 * 100, Bar("Power"), 9);
+
+            // On a phone set to German, the device's decimal points still read as such.
+            var german = Encoding.ASCII.GetBytes("x,12.5,3000,2000,0,0,0,0,0");
+            AppHost.InCulture("de-DE", () =>
+            {
+                using (var udp = new UdpClient())
+                    Assert.True(Feed(() => udp.Send(german, german.Length, new IPEndPoint(IPAddress.Loopback, 1234)), () => App.AppViewModel.LastReading.Torque == 12.5));
+            });
         }
 
         [Fact]

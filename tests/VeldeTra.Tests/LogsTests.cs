@@ -4,6 +4,7 @@ using System.IO;
 using Infragistics.XamarinForms.Controls;
 using Infragistics.XamarinForms.Controls.Grids;
 using System.Linq;
+using System.Threading;
 using VeldeTra.Models;
 using VeldeTra.Models.Models;
 using VeldeTra.ViewModels;
@@ -62,6 +63,14 @@ namespace VeldeTra.Tests
             Assert.Equal("Logging", vm.Status);
             Assert.True(App.AppViewModel.IsLogging && newest.IsLogging);
             Assert.True(AppHost.WaitFor(() => !detail.Descendants().OfType<Button>().First(b => b.Text == "Start Logging").IsVisible));
+
+            // Left while logging, the page counts no readings until it is back.
+            AppHost.MainPage.PopAsync().GetAwaiter().GetResult();
+            App.Database.SaveReading(new Reading { LogId = newest.Id }).GetAwaiter().GetResult();
+            Thread.Sleep(1000);
+            Assert.Equal(0, vm.Count);
+            AppHost.MainPage.PushAsync(detail).GetAwaiter().GetResult();
+            Assert.True(AppHost.WaitFor(() => vm.Count == 1));
             Click(detail, "Stop Logging");
             Assert.Equal("Stopped", vm.Status);
             Assert.False(App.AppViewModel.IsLogging || newest.IsLogging);
@@ -77,6 +86,7 @@ namespace VeldeTra.Tests
             Assert.True(AppHost.WaitFor(() => AppHost.MainPage.CurrentPage is ViewLog));
             var grid = AppHost.MainPage.CurrentPage.FindByName<XamDataGrid>("DataGrid");
             Assert.True(AppHost.WaitFor(() => (grid.ItemsSource as IList)?.Count == 3));
+            Assert.True(AppHost.WaitFor(() => !((ViewLogViewModel)AppHost.MainPage.CurrentPage.BindingContext).IsBusy));
             var native = (Native.DataGridView)((IControlRenderer)Platform.GetRenderer(grid)).Control;
             Assert.Equal(((IEnumerable)grid.ItemsSource).Cast<Reading>().Select(r => r.Id), ((IEnumerable)native.ActualDataSource).Cast<Reading>().Select(r => r.Id));
             var paths = new[] { "Time", "TorqueDisplay", "SpeedDisplay", "PowerDisplay", "TorqueAnalogue", "SpeedAnalogue", "PowerAnalogue", "ThrustAnalogue" };
@@ -90,16 +100,21 @@ namespace VeldeTra.Tests
         public void SelectedLogsAreEmailedAsCsvOldestFirst()
         {
             App.AppViewModel.AppSettings.DefaultEmail = "lab@example.com";
-            var log = AddLog("csv", 30, 10, 20);
+            var log = AddLog("csv", 30, 10.5, 20);
             log.IsSelected = true;
             var before = Directory.Exists(Email.Outbox) ? Directory.GetDirectories(Email.Outbox).Length : 0;
-            Click(Page, "Email Logs");
-            Assert.True(AppHost.WaitFor(() => Directory.Exists(Email.Outbox) && Directory.GetDirectories(Email.Outbox).Length > before));
+            // On a phone set to German, the numbers still keep to their columns.
+            AppHost.InCulture("de-DE", () =>
+            {
+                Click(Page, "Email Logs");
+                Assert.True(AppHost.WaitFor(() => Directory.Exists(Email.Outbox) && Directory.GetDirectories(Email.Outbox).Length > before));
+            });
             var folder = Directory.GetDirectories(Email.Outbox).OrderBy(d => d).Last();
             Assert.StartsWith("To: lab@example.com", File.ReadAllText(Path.Combine(folder, "message.txt")));
             var lines = File.ReadAllLines(Directory.GetFiles(folder, "csv-*.csv").Single());
             Assert.Equal("Torque,TorqueUnits,Speed,SpeedUnits,Power,PowerUnits,Ch1,Ch2,Ch3,Ch4,Date,Time", lines[0]);
-            Assert.Equal(new[] { "10", "20", "30" }, lines.Skip(1).Select(l => l.Split(',')[0]));
+            Assert.Equal(new[] { "10.5", "20", "30" }, lines.Skip(1).Select(l => l.Split(',')[0]));
+            Assert.All(lines, l => Assert.Equal(12, l.Split(',').Length));
             Assert.True(AppHost.WaitFor(() => !log.IsSelected));
         }
 

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using VeldeTra.Models;
 using VeldeTra.Services;
 using Xunit;
@@ -28,6 +30,17 @@ namespace VeldeTra.Tests
         public void UnknownUnitThrows()
         {
             Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => UnitConvert.TorqueConvert(1, "ft", "Nm"));
+        }
+    }
+
+    public class DatabaseTests
+    {
+        [Fact]
+        public void ANewDatabaseTakesReadingsAndLogsAtOnce()
+        {
+            var database = new DatabaseService(Path.Combine(Path.GetTempPath(), "veldetra-db-" + Guid.NewGuid().ToString("N")), "new.db3");
+            Assert.Equal(1, database.SaveReading(new Reading { LogId = 1 }).GetAwaiter().GetResult());
+            Assert.Empty(database.GetLogs().GetAwaiter().GetResult());
         }
     }
 

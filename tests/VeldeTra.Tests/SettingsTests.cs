@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Net;
+using VeldeTra.Models.Models;
 using VeldeTra.Models;
 using VeldeTra.ViewModels;
 using VeldeTra.Views;
@@ -42,6 +44,18 @@ namespace VeldeTra.Tests
             Assert.Equal("app", ((SettingsViewModel)page.BindingContext).PageState);
             Assert.True(page.FindByName<View>("AppSection").IsVisible);
             Assert.False(page.FindByName<View>("DeviceSection").IsVisible);
+        }
+
+        [Fact]
+        public void DeviceSettingsThatDoNotLoadShowAnErrorAndEndBusy()
+        {
+            var vm = (SettingsViewModel)Page.BindingContext;
+            // A device known by name that no longer answers.
+            App.AppViewModel.Settings = new DeviceSettings { Name = "Bench" };
+            App.AppViewModel.IPAddress = IPAddress.Loopback;
+            vm.LoadData();
+            Assert.True(AppHost.WaitFor(() => !vm.IsBusy));
+            Assert.Equal("Error: Unable to load settings.  Please try again", FormsAppCompatActivity.Alerts.Last());
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using Xamarin.Essentials;
 using System.Threading.Tasks;
 using Log = VeldeTra.Models.Log;
 using System;
+using System.Globalization;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
@@ -74,7 +75,7 @@ namespace VeldeTra.Helpers
             Directory.CreateDirectory(cacheDirectory);
 
             //Create full filepath for csv
-            var filepath = Path.Combine(cacheDirectory, $"{log.Name}-{log.Date.ToString("yyyy-MM-dd-hh-mm")}.csv");
+            var filepath = Path.Combine(cacheDirectory, $"{log.Name}-{log.Date.ToString("yyyy-MM-dd-HH-mm")}.csv");
 
             //Get readings for log
             var readings = await App.Database.GetReadings(log.Id);
@@ -89,18 +90,18 @@ namespace VeldeTra.Helpers
 
                 foreach (var reading in readings.OrderBy(x => x.Ticks))
                 {
-                    // Numbers and dates use the current culture, so in locales with a comma
-                    // decimal separator the extra commas break the column layout.
-                    var line = reading.Torque.ToString() + "," +
+                    // Numbers are written with a decimal point whatever the locale, so no comma
+                    // inside a number breaks the column layout; dates use the current culture.
+                    var line = reading.Torque.ToString(CultureInfo.InvariantCulture) + "," +
                                 reading.TorqueUnits + "," +
-                                reading.Speed.ToString() + "," +
+                                reading.Speed.ToString(CultureInfo.InvariantCulture) + "," +
                                 reading.SpeedUnits +  "," +
-                                reading.Power.ToString() + "," +
+                                reading.Power.ToString(CultureInfo.InvariantCulture) + "," +
                                 reading.PowerUnits + "," +
-                                reading.TorqueAnalogue.ToString() + "," +
-                                reading.SpeedAnalogue.ToString() + "," +
-                                reading.PowerAnalogue.ToString() + "," +
-                                reading.ThrustAnalogue.ToString() + "," +
+                                reading.TorqueAnalogue.ToString(CultureInfo.InvariantCulture) + "," +
+                                reading.SpeedAnalogue.ToString(CultureInfo.InvariantCulture) + "," +
+                                reading.PowerAnalogue.ToString(CultureInfo.InvariantCulture) + "," +
+                                reading.ThrustAnalogue.ToString(CultureInfo.InvariantCulture) + "," +
                                 reading.Time.ToString("d") + "," + 
                                 reading.Time.ToString("T");
 

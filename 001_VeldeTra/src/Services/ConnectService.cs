@@ -90,10 +90,11 @@ namespace VeldeTra.Services
                 IPEndPoint RemoteIpEndPoint = new IPEndPoint(IPAddress.IPv6Any, 1234);
 
                 
+                IsRunning = true;
                 Receive.ReceiveUntilStop(receivingUdpClient);
 
                 receivingUdpClient.DropMulticastGroup(multicastaddress);
-                IsRunning = true;
+                IsRunning = false;
 
 
 
@@ -103,6 +104,10 @@ namespace VeldeTra.Services
                 Crashes.TrackError(e);
                 Console.WriteLine(e.ToString());
                 IsRunning = false;
+            }
+            finally
+            {
+                receivingUdpClient.Close();
             }
 
         }

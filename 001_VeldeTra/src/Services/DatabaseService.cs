@@ -21,21 +21,21 @@ namespace VeldeTra.Services
         string _dbName;
 
         /// <summary>
-        /// SetupDB is started here but not awaited, so the first calls on the service can run
-        /// before the tables exist.
+        /// Waits for SetupDB, on the thread pool so that no caller's UI thread is needed to finish
+        /// it, so the tables exist before the first call on the service.
         /// </summary>
         public DatabaseService(string dbPath, string dbName)
         {
             _dbPath = dbPath;
             _dbName = dbName;
-            SetupDB();
+            Task.Run(() => SetupDB()).Wait();
         }
 
 
         /// <summary>
         /// Tries to open the database up to five times, pausing one second before each of the last
-        /// two tries; the last result is not checked, so _database can still be unusable when every
-        /// try fails.
+        /// two tries; each failure is reported, and the last result is not checked, so _database
+        /// can still be unusable when every try fails.
         /// </summary>
         public async Task SetupDB()
         {
@@ -80,6 +80,7 @@ namespace VeldeTra.Services
             }
             catch(Exception e)
             {
+                Crashes.TrackError(e);
                 return false;
             }
         }

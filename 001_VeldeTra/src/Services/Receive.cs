@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using VeldeTra.Helpers;
 using System.Net;
 using System.Net.Sockets;
@@ -47,14 +48,14 @@ namespace VeldeTra.Services
                     {
                         Reading tmpReading = new Reading()
                         {
-                            Torque = UnitConvert.TorqueConvert(double.Parse(split[1]), App.AppViewModel.AppSettings.TorqueUnits, App.AppViewModel.Settings.TorqueDeviceParam.RawUnits),
-                            Speed = double.Parse(split[2]),
-                            Power = UnitConvert.PowerConvert(double.Parse(split[3]), App.AppViewModel.AppSettings.PowerUnits, App.AppViewModel.Settings.PowerDeviceParam.RawUnits),
-                            Thrust = double.Parse(split[4]),
-                            TorqueAnalogue = UnitConvert.TorqueConvert(double.Parse(split[5]), App.AppViewModel.AppSettings.TorqueUnits, App.AppViewModel.Settings.TorqueDeviceParam.RawUnits),
-                            SpeedAnalogue = double.Parse(split[6]),
-                            PowerAnalogue = UnitConvert.PowerConvert(double.Parse(split[7]), App.AppViewModel.AppSettings.PowerUnits, App.AppViewModel.Settings.PowerDeviceParam.RawUnits),
-                            ThrustAnalogue = double.Parse(split[8]),
+                            Torque = UnitConvert.TorqueConvert(double.Parse(split[1], CultureInfo.InvariantCulture), App.AppViewModel.AppSettings.TorqueUnits, App.AppViewModel.Settings.TorqueDeviceParam.RawUnits),
+                            Speed = double.Parse(split[2], CultureInfo.InvariantCulture),
+                            Power = UnitConvert.PowerConvert(double.Parse(split[3], CultureInfo.InvariantCulture), App.AppViewModel.AppSettings.PowerUnits, App.AppViewModel.Settings.PowerDeviceParam.RawUnits),
+                            Thrust = double.Parse(split[4], CultureInfo.InvariantCulture),
+                            TorqueAnalogue = UnitConvert.TorqueConvert(double.Parse(split[5], CultureInfo.InvariantCulture), App.AppViewModel.AppSettings.TorqueUnits, App.AppViewModel.Settings.TorqueDeviceParam.RawUnits),
+                            SpeedAnalogue = double.Parse(split[6], CultureInfo.InvariantCulture),
+                            PowerAnalogue = UnitConvert.PowerConvert(double.Parse(split[7], CultureInfo.InvariantCulture), App.AppViewModel.AppSettings.PowerUnits, App.AppViewModel.Settings.PowerDeviceParam.RawUnits),
+                            ThrustAnalogue = double.Parse(split[8], CultureInfo.InvariantCulture),
                             RawData = messageAndData[0],
                             Time = DateTime.Now,
                             Ticks = DateTime.Now.Ticks,
@@ -62,8 +63,8 @@ namespace VeldeTra.Services
                             PowerUnits = App.AppViewModel.AppSettings.PowerUnits,
                             ThrustUnits = App.AppViewModel.AppSettings.ThrustUnits,
                             SpeedUnits = App.AppViewModel.AppSettings.SpeedUnits,
-                            RawTorqueNM = double.Parse(split[1]),
-                            RawThrustNM = double.Parse(split[4])
+                            RawTorqueNM = double.Parse(split[1], CultureInfo.InvariantCulture),
+                            RawThrustNM = double.Parse(split[4], CultureInfo.InvariantCulture)
 
                         };
                         App.AppViewModel.AddReading(tmpReading);
@@ -71,12 +72,14 @@ namespace VeldeTra.Services
                         if (App.AppViewModel.IsLogging)
                         {
                             tmpReading.LogId = App.AppViewModel.CurrentLog.Id;
-                            App.Database.SaveReading(tmpReading);
+                            App.Database.SaveReading(tmpReading).Wait();
                         }
 
                     }
                     catch (Exception e)
                     {
+                        Crashes.TrackError(e);
+                        Console.WriteLine(e.Message);
                     }
                 } else {
 

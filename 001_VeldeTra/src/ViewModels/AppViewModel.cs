@@ -46,6 +46,7 @@ namespace VeldeTra.ViewModels
 
         private DeviceSettingsService deviceSettingsService = new DeviceSettingsService();
         private bool _canZero = true;
+        private bool _isFetchingSettings;
         
         public IPAddress IPAddress
         {
@@ -313,8 +314,8 @@ namespace VeldeTra.ViewModels
         }
 
         /// <summary>
-        /// Errors inside the try are reported to App Center; the finally block restores IsBusy and
-        /// CanZero either way.
+        /// Errors inside the try are reported to App Center and shown as "Device not zeroed"; the
+        /// finally block restores IsBusy and CanZero either way.
         /// </summary>
         private async void ExecuteZeroTorqueCommand()
         {
@@ -336,14 +337,19 @@ namespace VeldeTra.ViewModels
 
                 var current_offset = settings.StatorConfig["nm_cal_offset"];
 
-                // The old offset's sign is dropped. Example: raw torque 2.5 with offset -1.2 gives
-                // (2.5 + 1.2) × -1 = -3.7.
-                var newTorque = (currentTorque + Math.Abs(current_offset)) * (-1);
+                // The device adds the offset to the torque it measures, so the new offset cancels
+                // the measured part. Example: raw torque 2.5 with offset -1.2 gives
+                // (2.5 - -1.2) × -1 = -3.7; with offset 1.2 it gives (2.5 - 1.2) × -1 = -1.3.
+                var newTorque = (currentTorque - current_offset) * (-1);
 
                 settings.StatorConfig["nm_cal_offset"] = newTorque;
-                // Sends the whole settings object. Settings is replaced only after the save
-                // returns, and the limits are not re-applied.
-                await deviceSettingsService.SaveDeviceStator(JsonConvert.SerializeObject(settings));
+                // Sends the whole settings object. Settings is replaced only when the device
+                // accepts the save, and the limits are not re-applied.
+                if (!await deviceSettingsService.SaveDeviceStator(JsonConvert.SerializeObject(settings)))
+                {
+                    DependencyService.Get<IMessage>().ShortAlert("Device not zeroed");
+                    return;
+                }
                 Settings = settings;
 
                 var service = DependencyService.Get<IMessage>();
@@ -354,6 +360,7 @@ namespace VeldeTra.ViewModels
             catch(Exception ex)
             {
                 Crashes.TrackError(ex);
+                DependencyService.Get<IMessage>().ShortAlert("Device not zeroed");
             }
             finally
             {
@@ -431,8 +438,8 @@ namespace VeldeTra.ViewModels
         }
 
         /// <summary>
-        /// Marks the device active only if a reading arrived within the last second, then starts a
-        /// settings fetch.
+        /// Marks the device active only if a reading arrived within the last second, then fetches
+        /// the settings.
         /// </summary>
         async void ClockTimerOnElapsed(object sender, ElapsedEventArgs e)
         {
@@ -447,8 +454,12 @@ namespace VeldeTra.ViewModels
                 IsActive = false;
             }
 
-            // Not awaited, so the tick ends at once and the result is ignored.
-            GetDeviceSettings();
+            // A tick that finds the last fetch still running skips it, so a slow device never
+            // has two fetches racing to set Settings; the result is ignored.
+            if (_isFetchingSettings) return;
+            _isFetchingSettings = true;
+            await GetDeviceSettings();
+            _isFetchingSettings = false;
         }
     }
 }

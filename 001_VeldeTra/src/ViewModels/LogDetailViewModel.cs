@@ -46,6 +46,15 @@ namespace VeldeTra.ViewModels
             
         }
 
+        /// <summary>
+        /// The count is refreshed only while the page is shown: it stops when the page goes and
+        /// starts again, if this log is logging, when the page is back.
+        /// </summary>
+        public void SetCounting(bool shown)
+        {
+            _countTimer.Enabled = shown && ThisLog.IsLogging;
+        }
+
         private async void CountTimerOnElapsed(object sender, ElapsedEventArgs e)
         {
             Count =  App.Database.GetReadings(ThisLog.Id).Result.Count;

@@ -19,6 +19,9 @@ namespace VeldeTra.ViewModels
 
         private Timer averageTimer;
         private List<Reading> readingsForAverage = new List<Reading>();
+        // Guards both lists: readings are added on one pool thread while the timers take them on
+        // others.
+        private readonly object readingsLock = new object();
 
         private string _torque;
         private string _power;
@@ -182,21 +185,21 @@ namespace VeldeTra.ViewModels
         {
             _rawPeakTorque = 0;
             Analytics.TrackEvent("Torque Reset");
-            OnPropertyChanged("RawTorque");
+            PeakTorque = _rawPeakTorque.ToString("F" + App.AppViewModel.AppSettings.TorqueDecimals);
         }
 
         private void ExecuteSpeedReset()
         {
             _rawPeakSpeed = 0;
             Analytics.TrackEvent("Speed Reset");
-            OnPropertyChanged("RawSpeed");
+            PeakSpeed = _rawPeakSpeed.ToString("F" + App.AppViewModel.AppSettings.SpeedDecimals);
         }
 
         private void ExecutePowerReset()
         {
             _rawPeakPower = 0;
             Analytics.TrackEvent("Power Reset");
-            OnPropertyChanged("RawPower");
+            PeakPower = _rawPeakPower.ToString("F" + App.AppViewModel.AppSettings.PowerDecimals);
         }
 
 
@@ -216,6 +219,15 @@ namespace VeldeTra.ViewModels
 
             Task.Run(async () =>
             {
+                // Takes the readings so far and leaves an empty list for those still arriving; a
+                // tick with none keeps the shown averages.
+                List<Reading> readingsForAverage;
+                lock (readingsLock)
+                {
+                    readingsForAverage = this.readingsForAverage;
+                    this.readingsForAverage = new List<Reading>();
+                }
+                if (readingsForAverage.Count == 0) return;
                 double torque, speed, power;
                 torque = readingsForAverage.Average(r => Math.Abs(r.Torque));
                 speed = readingsForAverage.Average(r => Math.Abs(r.Speed));
@@ -223,7 +235,6 @@ namespace VeldeTra.ViewModels
                 AvgPower = power.ToString("F" + App.AppViewModel.AppSettings.PowerDecimals.ToString());
                 AvgSpeed = speed.ToString("F" + App.AppViewModel.AppSettings.SpeedDecimals.ToString());
                 AvgTorque = torque.ToString("F" + App.AppViewModel.AppSettings.TorqueDecimals.ToString());
-                readingsForAverage.Clear();
 
 
             });
@@ -233,6 +244,15 @@ namespace VeldeTra.ViewModels
         {
             Task.Run(async () =>
             {
+                // As for the averages: the readings so far are taken, a tick with none shows no
+                // change.
+                List<Reading> readings;
+                lock (readingsLock)
+                {
+                    readings = this.readings;
+                    this.readings = new List<Reading>();
+                }
+                if (readings.Count == 0) return;
                 double torque, speed, power;
                 torque = readings.Average(r => Math.Abs(r.Torque));
                 speed = readings.Average(r => Math.Abs(r.Speed));
@@ -350,8 +370,6 @@ namespace VeldeTra.ViewModels
                     Name = "Power",
                     Value = power / App.AppViewModel.PowerMax * 100
                 });
-                
-                readings.Clear();
 
             });
         }
@@ -361,8 +379,11 @@ namespace VeldeTra.ViewModels
             
             Task.Run(async () =>
             {
-                readings.Add(newReading);
-                readingsForAverage.Add(newReading);
+                lock (readingsLock)
+                {
+                    readings.Add(newReading);
+                    readingsForAverage.Add(newReading);
+                }
             });
             
         }

@@ -258,20 +258,30 @@ namespace VeldeTra.ViewModels
         public async void LoadData()
         {
             IsBusy = true;
-            if (App.AppViewModel.Settings.Name != "---")
+            try
             {
-                DeviceSettings = await _deviceSettingsService.GetDeviceSettings();
-                DeviceSettings.NameChanged = false;
+                if (App.AppViewModel.Settings.Name != "---")
+                {
+                    DeviceSettings = await _deviceSettingsService.GetDeviceSettings();
+                    DeviceSettings.NameChanged = false;
 
-                App.AppViewModel.Settings = DeviceSettings;
+                    App.AppViewModel.Settings = DeviceSettings;
 
 
-                NCalibration = DeviceSettings.StatorConfig["uv_v_to_nm_factor"];
+                    NCalibration = DeviceSettings.StatorConfig["uv_v_to_nm_factor"];
 
-                SelectedPowerAnalog = PowerAnalogList.FirstOrDefault(x => x.Key == DeviceSettings.PowerDeviceParam.DacMode);
-                SelectedThrustAnalog = ThrustAnalogList.FirstOrDefault(x => x.Key == DeviceSettings.ThrustDeviceParam.DacMode);
-                SelectedSpeedAnalog = SpeedAnalogList.FirstOrDefault(x => x.Key == DeviceSettings.SpeedDeviceParam.DacMode);
-                SelectedTorqueAnalog = TorqueAnalogList.FirstOrDefault(x => x.Key == DeviceSettings.TorqueDeviceParam.DacMode);
+                    SelectedPowerAnalog = PowerAnalogList.FirstOrDefault(x => x.Key == DeviceSettings.PowerDeviceParam.DacMode);
+                    SelectedThrustAnalog = ThrustAnalogList.FirstOrDefault(x => x.Key == DeviceSettings.ThrustDeviceParam.DacMode);
+                    SelectedSpeedAnalog = SpeedAnalogList.FirstOrDefault(x => x.Key == DeviceSettings.SpeedDeviceParam.DacMode);
+                    SelectedTorqueAnalog = TorqueAnalogList.FirstOrDefault(x => x.Key == DeviceSettings.TorqueDeviceParam.DacMode);
+                }
+            }
+            catch (Exception e)
+            {
+                // A device that does not answer gives the placeholder, which has no settings.
+                Crashes.TrackError(e);
+                Application.Current.MainPage.DisplayAlert("Error",
+                    "Unable to load settings.  Please try again", "OK");
             }
 
 

@@ -121,7 +121,8 @@ namespace VeldeTra.ViewModels
             }
             catch (Exception e)
             {
-
+                Crashes.TrackError(e);
+                DependencyService.Get<IMessage>().LongAlert("Unable to open the documentation: " + e.Message);
             }
         }
 

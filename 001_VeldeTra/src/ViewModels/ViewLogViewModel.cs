@@ -30,6 +30,7 @@ namespace VeldeTra.ViewModels
         {
             IsBusy = true;
             Readings = await App.Database.GetReadings(ThisLog.Id);
+            IsBusy = false;
         }
 
     }

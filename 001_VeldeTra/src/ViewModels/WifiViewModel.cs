@@ -26,7 +26,7 @@ namespace VeldeTra.ViewModels
             WifiSettingsCommand = new Command(ExecuteWifiSettingsCommand); 
              App.AppViewModel.NewReading += (sender, args) =>
             {
-                _eventsThisSecond++;
+                System.Threading.Interlocked.Increment(ref _eventsThisSecond);
             };
 
             intervalTimer = new Timer(1000);
@@ -36,8 +36,8 @@ namespace VeldeTra.ViewModels
 
         private void IntervalTimerOnElapsed(object sender, ElapsedEventArgs e)
         {
-            ReadingsPerSecond = _eventsThisSecond;
-            _eventsThisSecond = 0;
+            // Read and reset in one step, so no reading counted in between is lost.
+            ReadingsPerSecond = System.Threading.Interlocked.Exchange(ref _eventsThisSecond, 0);
         }
 
         private void ExecuteWifiSettingsCommand()

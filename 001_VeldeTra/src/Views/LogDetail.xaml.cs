@@ -46,6 +46,7 @@ namespace VeldeTra.Views
             // Portrait is locked only while this page is shown; the matching unlock in
             // OnDisappearing must stay paired with it.
             CrossDeviceOrientation.Current.LockOrientation(DeviceOrientations.Portrait);
+            vm.SetCounting(true);
 
             // analytics page view
             Analytics.TrackEvent("Page Viewed", new Dictionary<string, string> {
@@ -58,6 +59,7 @@ namespace VeldeTra.Views
             base.OnDisappearing();
             // Undefined releases the portrait lock so later pages can rotate again.
             CrossDeviceOrientation.Current.LockOrientation(DeviceOrientations.Undefined);
+            vm.SetCounting(false);
         }
     }
 }
