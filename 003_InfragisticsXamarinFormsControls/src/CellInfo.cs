@@ -857,8 +857,9 @@ namespace Infragistics.XamarinForms.Controls.Grids
             for (int i = 0; i < names.Count; i++)
             {
                 // Handlers run synchronously on the thread that triggered the reconcile, one event
-                // per queued name.
-                this.PropertyChanged.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(names[i]));
+                // per queued name; once a handler has removed the last subscriber the rest go
+                // unraised.
+                this.PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(names[i]));
             }
         }
 
