@@ -107,8 +107,10 @@ namespace Infragistics.XamarinForms.Controls.Grids
                 {
                     // Update the DataContext
                     TemplateView view = (TemplateView)ext.XFSpecificContent;
-                    // Rebinding comes first, so unchanged content still shows the new cell data.
-                    view.Content.BindingContext = info;
+                    // Rebinding comes first, so unchanged content still shows the new cell data. A
+                    // view made without a template, or whose template gave no View, has no content.
+                    if (view.Content != null)
+                        view.Content.BindingContext = info;
 
                     if (view.CurrentTemplate != template)
                     {

@@ -53,7 +53,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 		{
 			if (this.XamarinFormElement != null)
 			{
-				this.OnElementChanged(this.XamarinFormElement, null);
+				this.XamarinFormElement = null;
 			}
 		}
 		object IMediator.Source { get { return this.XamarinFormElement; } }

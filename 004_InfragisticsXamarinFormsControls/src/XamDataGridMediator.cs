@@ -122,7 +122,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
         {
             if (this._xamarinFormElement != null)
             {
-                this.OnElementChanged(_xamarinFormElement, default(TElement));
+                this.XamarinFormElement = default(TElement);
             }
         }
 
