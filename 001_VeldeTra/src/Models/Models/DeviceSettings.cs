@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using Infragistics.Portable.Runtime;
 
 namespace VeldeTra.Models.Models
 {
@@ -41,7 +40,7 @@ namespace VeldeTra.Models.Models
         public Dictionary<string, double> StatorConfig { get; set; }
 
 
-        [JSIgnore]
+        [JsonIgnore]
         public bool NameChanged { get; set;}
 
         string _name;
