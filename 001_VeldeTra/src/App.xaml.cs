@@ -63,9 +63,6 @@ namespace VeldeTra
 
         async void ConnectionChanged(object s, ConnectivityChangedEventArgs e)
         {
-            var access = Connectivity.NetworkAccess;
-
-            var profiles = Connectivity.ConnectionProfiles;
             await AppViewModel.GetDeviceSettings();
         }
 

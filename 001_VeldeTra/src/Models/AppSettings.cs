@@ -32,7 +32,7 @@ namespace VeldeTra.Models
             get
             {
                 // The getter's default is 1000, but the fallback after an exception is 10000.
-                try { return Convert.ToDouble(Preferences.Get("averagerate", 1000.0)); }
+                try { return Preferences.Get("averagerate", 1000.0); }
                 catch (Exception ex) { return 10000; }
             }
             set

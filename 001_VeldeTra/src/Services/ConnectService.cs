@@ -29,15 +29,15 @@ namespace VeldeTra.Services
                 var rnd = new Random();
                 mockTimer.Elapsed +=  async (sender, args) =>
                 {
-                    var torque = rnd.Next(-104273, 104273);
+                    var power = rnd.Next(-104273, 104273);
                     var speed = rnd.Next(-1000, 1000);
-                    var power = rnd.Next(-1000, 1000);
+                    var torque = rnd.Next(-1000, 1000);
                     var thrust = rnd.Next(-100, 100);
 
 
                     var split = new[]
-                    { "test", power.ToString(), speed.ToString(), torque.ToString(), thrust.ToString(),
-                        power.ToString(), speed.ToString(), torque.ToString(), thrust.ToString()};
+                    { "test", torque.ToString(), speed.ToString(), power.ToString(), thrust.ToString(),
+                        torque.ToString(), speed.ToString(), power.ToString(), thrust.ToString()};
                     Task.Run(async () =>
                     {
                         try
@@ -87,7 +87,6 @@ namespace VeldeTra.Services
             {
                 IPAddress multicastaddress = IPAddress.Parse("224.0.1.1");
                 receivingUdpClient.JoinMulticastGroup(multicastaddress);
-                IPEndPoint RemoteIpEndPoint = new IPEndPoint(IPAddress.IPv6Any, 1234);
 
                 
                 IsRunning = true;

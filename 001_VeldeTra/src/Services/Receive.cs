@@ -18,8 +18,6 @@ namespace VeldeTra.Services
 
         public static String ReceiveUntilStop(UdpClient c)
         {
-            String p = "";
-
            
             IPEndPoint RemoteIpEndPoint = new IPEndPoint(IPAddress.IPv6Any, 1234);
             String returnData = "";
@@ -86,7 +84,7 @@ namespace VeldeTra.Services
                     Console.WriteLine("Waiting for device settings");
                 }
              }
-            return p;
+            return "";
         }
     }
 }

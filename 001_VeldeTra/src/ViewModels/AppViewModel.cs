@@ -352,8 +352,7 @@ namespace VeldeTra.ViewModels
                 }
                 Settings = settings;
 
-                var service = DependencyService.Get<IMessage>();
-                service.ShortAlert(String.Format("Device Zeroed to {0}", newTorque));
+                DependencyService.Get<IMessage>().ShortAlert(String.Format("Device Zeroed to {0}", newTorque));
                 IsBusy = false;
 
             }

@@ -100,12 +100,10 @@ namespace VeldeTra.ViewModels
             if (DeviceInfo.Platform==DevicePlatform.Android)
             {
                 appStoreId = "YOUR_ANDROID_APP_ID";
-                Uri uri = new Uri("https://play.google.com/store/apps/details?id=YOUR_ANDROID_APP_ID");
             }
             else
             {
                 appStoreId = "YOUR_IOS_APP_ID";
-                Uri uri = new Uri("https://itunes.apple.com/app/idYOUR_IOS_APP_ID");
             }
 
             CrossStoreReview.Current.OpenStoreReviewPage(appStoreId);
@@ -166,8 +164,8 @@ namespace VeldeTra.ViewModels
                 if (App.AppViewModel.Settings != null && App.AppViewModel.Settings.Name != "---")
                 {
                    CSVHelper csvHelper = new CSVHelper();
-                   var theSettings = await csvHelper.GetDeviceSettingsPath();
-                   message.Attachments.Add(new EmailAttachment(theSettings));
+                   var settingsPath = await csvHelper.GetDeviceSettingsPath();
+                   message.Attachments.Add(new EmailAttachment(settingsPath));
                 }
 
                 await Xamarin.Essentials.Email.ComposeAsync(message);
