@@ -1,7 +1,6 @@
 using System;
 using Infragistics.Controls.Grid;
 using Infragistics.Portable.Runtime;
-using Implementation = Infragistics.Controls.Grid.Implementation;
 using Xamarin.Forms;
 
 namespace Infragistics.XamarinForms.Controls.Grids

@@ -1,7 +1,7 @@
 using System;
 using Infragistics.Controls.Grid;
 using Infragistics.Portable.Runtime;
-using Implementation = Infragistics.Controls.Grid.Implementation;
+using Impl = Infragistics.Controls.Grid.Implementation;
 using Xamarin.Forms;
 using Infragistics.Core.Controls.DataSource;
 
@@ -93,7 +93,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
         /// Bridges the core event to the public one by converting the core arguments to their
         /// wrapper before raising.
         /// </summary>
-        private void OnFormatText(object sender, Implementation.FormatGroupTextEventArgs e)
+        private void OnFormatText(object sender, Impl.FormatGroupTextEventArgs e)
         {
             this.OnFormatText((FormatGroupTextEventArgs)e.ToXFExternalObject());
         }
@@ -150,7 +150,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 
                 if (this._formatText != null && oldValue == null)
                 {
-                    this.Implementation.FormatText += new Implementation.FormatGroupTextEventHandler(this.OnFormatText);
+                    this.Implementation.FormatText += new Impl.FormatGroupTextEventHandler(this.OnFormatText);
                 }
             }
             remove
@@ -162,7 +162,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 
                 if (this._formatText == null && oldValue != null)
                 {
-                    this.Implementation.FormatText -= new Implementation.FormatGroupTextEventHandler(this.OnFormatText);
+                    this.Implementation.FormatText -= new Impl.FormatGroupTextEventHandler(this.OnFormatText);
                 }
             }
         }

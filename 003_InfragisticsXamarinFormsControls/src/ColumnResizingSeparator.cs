@@ -1,6 +1,5 @@
 using Infragistics.Controls.Grid;
 using Infragistics.Portable.Runtime;
-using Implementation = Infragistics.Controls.Grid.Implementation;
 using Xamarin.Forms;
 
 namespace Infragistics.XamarinForms.Controls.Grids

@@ -1,6 +1,5 @@
 using Infragistics.Controls.Grid;
 using Infragistics.Portable.Runtime;
-using Implementation = Infragistics.Controls.Grid.Implementation;
 using Xamarin.Forms;
 using Infragistics.Collections;
 

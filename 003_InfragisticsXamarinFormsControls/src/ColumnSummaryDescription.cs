@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using Infragistics.Controls.Grid;
 using Infragistics.Portable.Runtime;
-using Implementation = Infragistics.Controls.Grid.Implementation;
+using Impl = Infragistics.Controls.Grid.Implementation;
 using Xamarin.Forms;
 using Infragistics.Core.Controls.DataSource;
 
@@ -178,7 +178,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
         /// Converts the core format arguments to their wrapper; text set by a handler goes straight
         /// into the core arguments.
         /// </summary>
-        private void OnFormatText(object sender, Implementation.FormatSummaryTextEventArgs e)
+        private void OnFormatText(object sender, Impl.FormatSummaryTextEventArgs e)
         {
             this.OnFormatText((FormatSummaryTextEventArgs)e.ToXFExternalObject());
         }
@@ -312,7 +312,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 
                 if (this._formatText != null && oldValue == null)
                 {
-                    this.Implementation.FormatText += new Implementation.FormatSummaryTextEventHandler(this.OnFormatText);
+                    this.Implementation.FormatText += new Impl.FormatSummaryTextEventHandler(this.OnFormatText);
                 }
             }
             remove
@@ -324,7 +324,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 
                 if (this._formatText == null && oldValue != null)
                 {
-                    this.Implementation.FormatText -= new Implementation.FormatSummaryTextEventHandler(this.OnFormatText);
+                    this.Implementation.FormatText -= new Impl.FormatSummaryTextEventHandler(this.OnFormatText);
                 }
             }
         }

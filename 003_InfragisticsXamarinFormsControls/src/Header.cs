@@ -1,7 +1,4 @@
 using Xamarin.Forms;
-using INFPUB = Infragistics.Controls.Grid;
-using INFCORE = Infragistics.Controls.Grid.Implementation;
-using INF = Infragistics.Portable.Runtime;
 using Infragistics.Collections;
 
 namespace Infragistics.XamarinForms.Controls.Grids

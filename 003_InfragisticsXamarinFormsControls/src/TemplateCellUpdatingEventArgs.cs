@@ -1,7 +1,5 @@
 using System;
-using WF = Infragistics.Controls.Grid;
 using WFImplNS = Infragistics.Controls.Grid.Implementation;
-using XFControlsNS = Infragistics.XamarinForms.Controls;
 using Xamarin.Forms;
 using Infragistics.Portable.Runtime;
 

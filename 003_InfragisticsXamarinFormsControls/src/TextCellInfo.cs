@@ -1,7 +1,4 @@
 using Xamarin.Forms;
-using WF = Infragistics.Controls.Grid;
-using WFImplNS = Infragistics.Controls.Grid.Implementation;
-using XFControlsNS = Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
