@@ -219,7 +219,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 
         /// <summary>
         /// Names of model properties changed since the last flush. It only grows while
-        /// PropertyChanged has a subscriber, and it is emptied by FlushedChangedProperties.
+        /// PropertyChanged has a subscriber, and it is emptied by FlushChangedProperties.
         /// </summary>
         List<string> _changedProperties = new List<string>();
 
@@ -796,13 +796,13 @@ namespace Infragistics.XamarinForms.Controls.Grids
         /// <summary>
         /// determines whether the specified property is dirty.
         /// </summary>
-        /// <param name="propertyId_"></param>
+        /// <param name="propertyId"></param>
         /// <returns></returns>
-        public bool IsDirtyById(int propertyId_)
+        public bool IsDirtyById(int propertyId)
         {
             // Checks dirtiness by numeric id rather than by name; the ids are defined by the
             // model.
-            return this.Implementation.IsDirtyById(propertyId_);
+            return this.Implementation.IsDirtyById(propertyId);
         }
 
         private void OnCreateImplementation()
@@ -817,7 +817,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
         /// </summary>
         private void Implementation_CellReconciling(CellModel model)
         {
-            this.FlushedChangedProperties();
+            this.FlushChangedProperties();
         }
 
         /// <summary>
@@ -838,7 +838,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
         /// returns without clearing the queue, so names queued earlier stay pending until a
         /// subscriber exists and the next reconcile happens.
         /// </summary>
-        internal void FlushedChangedProperties()
+        internal void FlushChangedProperties()
         {
             if (this.PropertyChanged == null)
             {
@@ -911,21 +911,21 @@ namespace Infragistics.XamarinForms.Controls.Grids
         /// </summary>
         public Xamarin.Forms.LayoutOptions GetCurrentHorizontalAlignment()
         {
-            var unit = this.HorizontalAlignment;
+            var alignment = this.HorizontalAlignment;
             Xamarin.Forms.LayoutOptions result = Xamarin.Forms.LayoutOptions.Start;
-            if (unit == CellContentHorizontalAlignment.Left)
+            if (alignment == CellContentHorizontalAlignment.Left)
             {
                 result = Xamarin.Forms.LayoutOptions.Start;
             }
-            if (unit == CellContentHorizontalAlignment.Center)
+            if (alignment == CellContentHorizontalAlignment.Center)
             {
                 result = Xamarin.Forms.LayoutOptions.Center;
             }
-            if (unit == CellContentHorizontalAlignment.Stretch)
+            if (alignment == CellContentHorizontalAlignment.Stretch)
             {
                 result = Xamarin.Forms.LayoutOptions.CenterAndExpand;
             }
-            if (unit == CellContentHorizontalAlignment.Right)
+            if (alignment == CellContentHorizontalAlignment.Right)
             {
                 result = Xamarin.Forms.LayoutOptions.End;
             }
@@ -938,21 +938,21 @@ namespace Infragistics.XamarinForms.Controls.Grids
         /// </summary>
         public Xamarin.Forms.LayoutOptions GetCurrentVerticalAlignment()
         {
-            var unit = this.VerticalAlignment;
+            var alignment = this.VerticalAlignment;
             Xamarin.Forms.LayoutOptions result = Xamarin.Forms.LayoutOptions.Start;
-            if (unit == CellContentVerticalAlignment.Top)
+            if (alignment == CellContentVerticalAlignment.Top)
             {
                 result = Xamarin.Forms.LayoutOptions.Start;
             }
-            if (unit == CellContentVerticalAlignment.Center)
+            if (alignment == CellContentVerticalAlignment.Center)
             {
                 result = Xamarin.Forms.LayoutOptions.Center;
             }
-            if (unit == CellContentVerticalAlignment.Stretch)
+            if (alignment == CellContentVerticalAlignment.Stretch)
             {
                 result = Xamarin.Forms.LayoutOptions.CenterAndExpand;
             }
-            if (unit == CellContentVerticalAlignment.Bottom)
+            if (alignment == CellContentVerticalAlignment.Bottom)
             {
                 result = Xamarin.Forms.LayoutOptions.End;
             }
@@ -965,21 +965,21 @@ namespace Infragistics.XamarinForms.Controls.Grids
         /// </summary>
         public Xamarin.Forms.TextAlignment GetCurrentHorizontalTextAlignment()
         {
-            var unit = this.HorizontalAlignment;
+            var alignment = this.HorizontalAlignment;
             Xamarin.Forms.TextAlignment result = Xamarin.Forms.TextAlignment.Start;
-            if (unit == CellContentHorizontalAlignment.Left)
+            if (alignment == CellContentHorizontalAlignment.Left)
             {
                 result = Xamarin.Forms.TextAlignment.Start;
             }
-            if (unit == CellContentHorizontalAlignment.Center)
+            if (alignment == CellContentHorizontalAlignment.Center)
             {
                 result = Xamarin.Forms.TextAlignment.Center;
             }
-            if (unit == CellContentHorizontalAlignment.Stretch)
+            if (alignment == CellContentHorizontalAlignment.Stretch)
             {
                 result = Xamarin.Forms.TextAlignment.Center;
             }
-            if (unit == CellContentHorizontalAlignment.Right)
+            if (alignment == CellContentHorizontalAlignment.Right)
             {
                 result = Xamarin.Forms.TextAlignment.End;
             }
@@ -992,21 +992,21 @@ namespace Infragistics.XamarinForms.Controls.Grids
         /// </summary>
         public Xamarin.Forms.TextAlignment GetCurrentVerticalTextAlignment()
         {
-            var unit = this.VerticalAlignment;
+            var alignment = this.VerticalAlignment;
             Xamarin.Forms.TextAlignment result = Xamarin.Forms.TextAlignment.Start;
-            if (unit == CellContentVerticalAlignment.Top)
+            if (alignment == CellContentVerticalAlignment.Top)
             {
                 result = Xamarin.Forms.TextAlignment.Start;
             }
-            if (unit == CellContentVerticalAlignment.Center)
+            if (alignment == CellContentVerticalAlignment.Center)
             {
                 result = Xamarin.Forms.TextAlignment.Center;
             }
-            if (unit == CellContentVerticalAlignment.Stretch)
+            if (alignment == CellContentVerticalAlignment.Stretch)
             {
                 result = Xamarin.Forms.TextAlignment.Center;
             }
-            if (unit == CellContentVerticalAlignment.Bottom)
+            if (alignment == CellContentVerticalAlignment.Bottom)
             {
                 result = Xamarin.Forms.TextAlignment.End;
             }

@@ -27,7 +27,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 		/// and wrappers added from app code become core items.
 		/// </summary>
 		internal ColumnExchangersCollection( Infragistics.Controls.Grid.Implementation.ColumnExchangersCollection impl )
-            : base( new AdapterNotifyCollection<ColumnExchanger, Infragistics.Controls.Grid.Implementation.ColumnExchanger>( impl, zz => (ColumnExchanger)zz.ToXFExternalObject(), zz => (Infragistics.Controls.Grid.Implementation.ColumnExchanger)zz.FromXFExternalObject() ) )
+            : base( new AdapterNotifyCollection<ColumnExchanger, Infragistics.Controls.Grid.Implementation.ColumnExchanger>( impl, item => (ColumnExchanger)item.ToXFExternalObject(), item => (Infragistics.Controls.Grid.Implementation.ColumnExchanger)item.FromXFExternalObject() ) )
 		{
 			_implementation = impl;
 			_implementation.XfExternalObject = this;

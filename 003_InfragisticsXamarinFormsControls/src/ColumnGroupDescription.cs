@@ -29,7 +29,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 		/// set once, in one place.
 		/// </summary>
 		internal ColumnGroupDescription( Infragistics.Controls.Grid.Implementation.ColumnGroupDescription impl )
-            : base( (Infragistics.Controls.Grid.Implementation.ColumnSortDescription)impl )
+            : base( impl )
 		{
 		}
 

@@ -27,7 +27,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 		/// both lists hold the same entries.
 		/// </summary>
 		internal ColumnGroupDescriptionCollection( Infragistics.Controls.Grid.Implementation.ColumnGroupDescriptionCollection impl )
-            : base( new AdapterNotifyCollection<ColumnGroupDescription, Infragistics.Controls.Grid.Implementation.ColumnGroupDescription>( impl, zz => (ColumnGroupDescription)zz.ToXFExternalObject(), zz => (Infragistics.Controls.Grid.Implementation.ColumnGroupDescription)zz.FromXFExternalObject() ) )
+            : base( new AdapterNotifyCollection<ColumnGroupDescription, Infragistics.Controls.Grid.Implementation.ColumnGroupDescription>( impl, item => (ColumnGroupDescription)item.ToXFExternalObject(), item => (Infragistics.Controls.Grid.Implementation.ColumnGroupDescription)item.FromXFExternalObject() ) )
 		{
 			_implementation = impl;
 			_implementation.XfExternalObject = this;

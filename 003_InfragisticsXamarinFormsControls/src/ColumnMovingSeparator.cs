@@ -25,8 +25,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 				{
 					// Marking the value as set on validation lets the renderer tell an explicit
 					// width from the default; no width is rejected.
-					var owner = (ColumnMovingSeparator)o;
-					owner.MarkHasValue( "SeparatorWidth" );
+					((ColumnMovingSeparator)o).MarkHasValue( "SeparatorWidth" );
 
 					return true;
 				},

@@ -27,7 +27,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 		/// item.
 		/// </summary>
 		internal ColumnPropertySettersCollection( Infragistics.Controls.Grid.Implementation.ColumnPropertySettersCollection impl )
-            : base( new AdapterNotifyCollection<ColumnPropertySetter, Infragistics.Controls.Grid.Implementation.ColumnPropertySetter>( impl, zz => (ColumnPropertySetter)zz.ToXFExternalObject(), zz => (Infragistics.Controls.Grid.Implementation.ColumnPropertySetter)zz.FromXFExternalObject() ) )
+            : base( new AdapterNotifyCollection<ColumnPropertySetter, Infragistics.Controls.Grid.Implementation.ColumnPropertySetter>( impl, item => (ColumnPropertySetter)item.ToXFExternalObject(), item => (Infragistics.Controls.Grid.Implementation.ColumnPropertySetter)item.FromXFExternalObject() ) )
 		{
 			_implementation = impl;
 			_implementation.XfExternalObject = this;

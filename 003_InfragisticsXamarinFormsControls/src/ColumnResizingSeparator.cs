@@ -22,8 +22,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 				{
 					// Marks the width as explicitly set, so a set value that equals the default
 					// still counts as set.
-					var owner = (ColumnResizingSeparator)o;
-					owner.MarkHasValue( "SeparatorWidth" );
+					((ColumnResizingSeparator)o).MarkHasValue( "SeparatorWidth" );
 
 					return true;
 				},

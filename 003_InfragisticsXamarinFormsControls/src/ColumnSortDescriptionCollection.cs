@@ -27,7 +27,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 		/// description.
 		/// </summary>
 		internal ColumnSortDescriptionCollection( Infragistics.Controls.Grid.Implementation.ColumnSortDescriptionCollection impl )
-            : base( new AdapterNotifyCollection<ColumnSortDescription, Infragistics.Controls.Grid.Implementation.ColumnSortDescription>( impl, zz => (ColumnSortDescription)zz.ToXFExternalObject(), zz => (Infragistics.Controls.Grid.Implementation.ColumnSortDescription)zz.FromXFExternalObject() ) )
+            : base( new AdapterNotifyCollection<ColumnSortDescription, Infragistics.Controls.Grid.Implementation.ColumnSortDescription>( impl, item => (ColumnSortDescription)item.ToXFExternalObject(), item => (Infragistics.Controls.Grid.Implementation.ColumnSortDescription)item.FromXFExternalObject() ) )
 		{
 			_implementation = impl;
 			_implementation.XfExternalObject = this;

@@ -26,7 +26,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 		/// Reads wrap core items and writes unwrap them, so both lists hold the same summaries.
 		/// </summary>
 		internal ColumnSummaryDescriptionCollection( Infragistics.Controls.Grid.Implementation.ColumnSummaryDescriptionCollection impl )
-            : base( new AdapterNotifyCollection<ColumnSummaryDescription, Infragistics.Controls.Grid.Implementation.ColumnSummaryDescription>( impl, zz => (ColumnSummaryDescription)zz.ToXFExternalObject(), zz => (Infragistics.Controls.Grid.Implementation.ColumnSummaryDescription)zz.FromXFExternalObject() ) )
+            : base( new AdapterNotifyCollection<ColumnSummaryDescription, Infragistics.Controls.Grid.Implementation.ColumnSummaryDescription>( impl, item => (ColumnSummaryDescription)item.ToXFExternalObject(), item => (Infragistics.Controls.Grid.Implementation.ColumnSummaryDescription)item.FromXFExternalObject() ) )
 		{
 			_implementation = impl;
 			_implementation.XfExternalObject = this;

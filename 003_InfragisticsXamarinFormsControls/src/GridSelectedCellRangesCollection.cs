@@ -21,7 +21,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
         /// when written, so both sides see the same items.
         /// </summary>
         internal GridSelectedCellRangesCollection(Infragistics.Controls.Grid.Implementation.GridSelectedCellRangesCollection impl)
-            : base(new AdapterNotifyCollection<CellRange, Infragistics.Controls.Grid.Implementation.CellRange>(impl, zz => (CellRange)Infragistics.Portable.Runtime.WidgetUtilities.ToXFExternalObject(zz), zz => (Infragistics.Controls.Grid.Implementation.CellRange)Infragistics.Portable.Runtime.WidgetUtilities.FromXFExternalObject(zz)))
+            : base(new AdapterNotifyCollection<CellRange, Infragistics.Controls.Grid.Implementation.CellRange>(impl, item => (CellRange)Infragistics.Portable.Runtime.WidgetUtilities.ToXFExternalObject(item), item => (Infragistics.Controls.Grid.Implementation.CellRange)Infragistics.Portable.Runtime.WidgetUtilities.FromXFExternalObject(item)))
         {
            
             _implementation = impl;

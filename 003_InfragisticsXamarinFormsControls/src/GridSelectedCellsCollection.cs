@@ -25,7 +25,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
         }
 
         internal GridSelectedCellsCollection( Infragistics.Controls.Grid.Implementation.GridSelectedCellsCollection impl )
-            : base( new AdapterNotifyCollection<CellKey,Infragistics.Controls.Grid.Implementation.CellKey>( impl, ( zz ) => (CellKey)INF.WidgetUtilities.ToXFExternalObject( zz ), (zz) => (Infragistics.Controls.Grid.Implementation.CellKey)INF.WidgetUtilities.FromXFExternalObject( zz ) ) )
+            : base( new AdapterNotifyCollection<CellKey,Infragistics.Controls.Grid.Implementation.CellKey>( impl, ( item ) => (CellKey)INF.WidgetUtilities.ToXFExternalObject( item ), (item) => (Infragistics.Controls.Grid.Implementation.CellKey)INF.WidgetUtilities.FromXFExternalObject( item ) ) )
         {
             _implementation = impl;
             // Links the core collection back to this wrapper. It is set only after the base

@@ -25,7 +25,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
         /// so callers only see wrapper keys.
         /// </summary>
         internal GridSelectedKeysCollection( Infragistics.Controls.Grid.GridSelectedKeysCollection impl )
-            : base( new AdapterNotifyCollection<PrimaryKeyValue, Infragistics.Controls.Grid.PrimaryKeyValue>(impl, (zz)=>(PrimaryKeyValue)WidgetUtilities.ToXFExternalObject(zz), (zz)=>(Infragistics.Controls.Grid.PrimaryKeyValue)WidgetUtilities.FromXFExternalObject(zz) ) )
+            : base( new AdapterNotifyCollection<PrimaryKeyValue, Infragistics.Controls.Grid.PrimaryKeyValue>(impl, (item)=>(PrimaryKeyValue)WidgetUtilities.ToXFExternalObject(item), (item)=>(Infragistics.Controls.Grid.PrimaryKeyValue)WidgetUtilities.FromXFExternalObject(item) ) )
         {
             _implementation = impl;
             // Set after the adapter exists, so the core collection points back to this wrapper.

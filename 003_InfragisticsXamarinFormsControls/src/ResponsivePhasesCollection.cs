@@ -20,7 +20,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             : this(new Infragistics.Controls.Grid.Implementation.ResponsivePhasesCollection()) { }
 
         internal ResponsivePhasesCollection(Infragistics.Controls.Grid.Implementation.ResponsivePhasesCollection impl)
-            : base(new AdapterNotifyCollection<ResponsivePhase, Infragistics.Controls.Grid.Implementation.ResponsivePhase>(impl, zz => (ResponsivePhase)zz.ToXFExternalObject(), zz => (Infragistics.Controls.Grid.Implementation.ResponsivePhase)zz.FromXFExternalObject()))
+            : base(new AdapterNotifyCollection<ResponsivePhase, Infragistics.Controls.Grid.Implementation.ResponsivePhase>(impl, item => (ResponsivePhase)item.ToXFExternalObject(), item => (Infragistics.Controls.Grid.Implementation.ResponsivePhase)item.FromXFExternalObject()))
         {
             _implementation = impl;
             _implementation.XfExternalObject = this;

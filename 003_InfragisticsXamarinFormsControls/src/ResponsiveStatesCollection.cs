@@ -20,7 +20,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             : this(new Infragistics.Controls.Grid.Implementation.ResponsiveStatesCollection()) { }
 
         internal ResponsiveStatesCollection(Infragistics.Controls.Grid.Implementation.ResponsiveStatesCollection impl)
-            : base(new AdapterNotifyCollection<ResponsiveState, Infragistics.Controls.Grid.Implementation.ResponsiveState>(impl, zz => (ResponsiveState)zz.ToXFExternalObject(), zz => (Infragistics.Controls.Grid.Implementation.ResponsiveState)zz.FromXFExternalObject()))
+            : base(new AdapterNotifyCollection<ResponsiveState, Infragistics.Controls.Grid.Implementation.ResponsiveState>(impl, item => (ResponsiveState)item.ToXFExternalObject(), item => (Infragistics.Controls.Grid.Implementation.ResponsiveState)item.FromXFExternalObject()))
         {
             _implementation = impl;
             _implementation.XfExternalObject = this;

@@ -56,7 +56,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 
 		internal override void InitializeImplementation(IDefinitionBaseImplementation newImpl)
 		{
-			var oldImpl = (ITemplateColumnImplementation)this.Implementation;
+			var oldImpl = this.Implementation;
 			// Rewires the forwarding handler to the new implementation, but only when there are
 			// subscribers.
 			if (oldImpl != null && this._cellUpdating != null)

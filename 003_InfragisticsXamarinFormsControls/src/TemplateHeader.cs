@@ -147,7 +147,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 
 		internal override void InitializeImplementation(IDefinitionBaseImplementation newImpl)
 		{
-			var oldImpl = (ITemplateHeaderImplementation)this.Implementation;
+			var oldImpl = this.Implementation;
 			// Moves the single forwarding handler from the old implementation to the new one, and
 			// only while someone is subscribed.
 			if (oldImpl != null && this._cellUpdating != null)

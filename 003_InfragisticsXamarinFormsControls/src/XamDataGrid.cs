@@ -210,7 +210,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
         public bool IsGroupRowSticky { get { return (bool)GetValue(IsGroupRowStickyProperty); } set { SetValue(IsGroupRowStickyProperty, value); } }
         public bool IsHeaderSeparatorVisible { get { return (bool)GetValue(IsHeaderSeparatorVisibleProperty); } set { SetValue(IsHeaderSeparatorVisibleProperty, value); } }
         public bool IsPlaceholderRenderingEnabled { get { return (bool)GetValue(IsPlaceholderRenderingEnabledProperty); } set { SetValue(IsPlaceholderRenderingEnabledProperty, value); } }
-        public object ItemsSource { get { return (object)GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
+        public object ItemsSource { get { return GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
         public Brush LastStickyRowBackground { get { return (Brush)GetValue(LastStickyRowBackgroundProperty); } set { SetValue(LastStickyRowBackgroundProperty, value); } }
         public int PinnedAreaSeparatorWidth { get { return (int)GetValue(PinnedAreaSeparatorWidthProperty); } set { SetValue(PinnedAreaSeparatorWidthProperty, value); } }
         public Brush PinnedRowBackground { get { return (Brush)GetValue(PinnedRowBackgroundProperty); } set { SetValue(PinnedRowBackgroundProperty, value); } }
