@@ -7,7 +7,6 @@ using Infragistics.Controls.Grids;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
-	using Column = Infragistics.Controls.Grids.Column;	
 	/// <summary>
 	/// Copies date-time column settings from the Xamarin.Forms column to the native Android column.
 	/// Every other property is left to ColumnMediator.

@@ -3,14 +3,14 @@ using System.Text;
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class HeaderMediator<TElement, TNative> : DefinitionBaseMediator<TElement, TNative>
 		where TElement : Header
-		where TNative : T.Header
+		where TNative : Native.Header
 	{
 		internal HeaderMediator(TNative native) : base(native)
 		{

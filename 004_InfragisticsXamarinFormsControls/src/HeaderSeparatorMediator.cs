@@ -1,14 +1,14 @@
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class HeaderSeparatorMediator<TElement, TNative> : DefinitionBaseMediator<TElement, TNative>
 		where TElement : HeaderSeparator
-		where TNative : T.HeaderSeparator
+		where TNative : Native.HeaderSeparator
 	{
 		internal HeaderSeparatorMediator(TNative native) : base(native)
 		{

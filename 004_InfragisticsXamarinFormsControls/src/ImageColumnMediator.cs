@@ -1,14 +1,14 @@
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class ImageColumnMediator<TElement, TNative> : ColumnMediator<TElement, TNative>
 		where TElement : ImageColumn
-		where TNative : T.ImageColumn
+		where TNative : Native.ImageColumn
 	{
 		internal ImageColumnMediator(TNative native) : base(native)
 		{

@@ -1,14 +1,14 @@
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class NumericColumnMediator<TElement, TNative> : ColumnMediator<TElement, TNative>
 		where TElement : NumericColumn
-		where TNative : T.NumericColumn
+		where TNative : Native.NumericColumn
 	{
 		internal NumericColumnMediator(TNative native) : base(native)
 		{

@@ -1,14 +1,14 @@
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class PinnedAreaSeparatorMediator<TElement, TNative> : DefinitionBaseMediator<TElement, TNative>
 		where TElement : PinnedAreaSeparator
-		where TNative : T.PinnedAreaSeparator
+		where TNative : Native.PinnedAreaSeparator
 	{
 		internal PinnedAreaSeparatorMediator(TNative native) : base(native)
 		{

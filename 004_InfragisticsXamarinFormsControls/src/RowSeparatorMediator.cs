@@ -1,14 +1,14 @@
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class RowSeparatorMediator<TElement, TNative> : DefinitionBaseMediator<TElement, TNative>
 		where TElement : RowSeparator
-		where TNative : T.RowSeparator
+		where TNative : Native.RowSeparator
 	{
 		internal RowSeparatorMediator(TNative native) : base(native)
 		{

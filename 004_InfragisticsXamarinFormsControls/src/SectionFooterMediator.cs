@@ -1,14 +1,14 @@
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class SectionFooterMediator<TElement, TNative> : DefinitionBaseMediator<TElement, TNative>
 		where TElement : SectionFooter
-		where TNative : T.SectionFooter
+		where TNative : Native.SectionFooter
 	{
 		internal SectionFooterMediator(TNative native) : base(native)
 		{

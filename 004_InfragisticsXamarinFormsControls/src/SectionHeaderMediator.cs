@@ -3,14 +3,14 @@ using System.Text;
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class SectionHeaderMediator<TElement, TNative> : DefinitionBaseMediator<TElement, TNative>
 		where TElement : SectionHeader
-		where TNative : T.SectionHeader
+		where TNative : Native.SectionHeader
 	{
 		internal SectionHeaderMediator(TNative native) : base(native)
 		{

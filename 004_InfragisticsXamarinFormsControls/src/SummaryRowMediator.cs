@@ -3,14 +3,14 @@ using System.Text;
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class SummaryRowMediator<TElement, TNative> : DefinitionBaseMediator<TElement, TNative>
 		where TElement : SummaryRow
-		where TNative : T.SummaryRow
+		where TNative : Native.SummaryRow
 	{
 		internal SummaryRowMediator(TNative native) : base(native)
 		{

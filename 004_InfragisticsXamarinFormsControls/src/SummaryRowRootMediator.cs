@@ -1,14 +1,14 @@
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class SummaryRowRootMediator<TElement, TNative> : SummaryRowMediator<TElement, TNative>
 		where TElement : SummaryRowRoot
-		where TNative : T.SummaryRowRoot
+		where TNative : Native.SummaryRowRoot
 	{
 		internal SummaryRowRootMediator(TNative native) : base(native)
 		{

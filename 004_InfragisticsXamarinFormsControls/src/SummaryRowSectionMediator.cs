@@ -1,14 +1,14 @@
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class SummaryRowSectionMediator<TElement, TNative> : SummaryRowMediator<TElement, TNative>
 		where TElement : SummaryRowSection
-		where TNative : T.SummaryRowSection
+		where TNative : Native.SummaryRowSection
 	{
 		internal SummaryRowSectionMediator(TNative native) : base(native)
 		{

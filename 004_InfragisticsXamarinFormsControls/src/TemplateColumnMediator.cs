@@ -1,14 +1,14 @@
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class TemplateColumnMediator<TElement, TNative> : ColumnMediator<TElement, TNative>, ITemplateColumnImplementation
 		where TElement : TemplateColumn
-		where TNative : T.TemplateColumn
+		where TNative : Native.TemplateColumn
 	{
 		/// <summary>
 		/// Forms-side subscribers. The native CellUpdating event is hooked only while this is not
@@ -103,7 +103,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 		/// Converts the native arguments to Forms arguments and wraps the subscriber call with
 		/// content preparation before and a hook after.
 		/// </summary>
-		private void OnNativeElement_CellUpdating(object sender, T.TemplateCellUpdatingEventArgs args)
+		private void OnNativeElement_CellUpdating(object sender, Native.TemplateCellUpdatingEventArgs args)
 		{
 			TemplateCellUpdatingEventArgs xfargs = (TemplateCellUpdatingEventArgs)args.FromNativeToXfObject();
 			this.OnBeforeCellUpdating(xfargs);
@@ -118,7 +118,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 		/// </summary>
 		private void OnBeforeCellUpdating(TemplateCellUpdatingEventArgs e)
 		{
-			var contentControl = e.Implementation.Content as T.TemplateCellContainer;
+			var contentControl = e.Implementation.Content as Native.TemplateCellContainer;
 			e.Content = this._manager
 				.OnBeforeCellUpdating(e.CellInfo, contentControl, e.Content);
 		}

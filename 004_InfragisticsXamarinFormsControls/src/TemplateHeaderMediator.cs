@@ -1,14 +1,14 @@
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class TemplateHeaderMediator<TElement, TNative> : HeaderMediator<TElement, TNative>, ITemplateHeaderImplementation
 		where TElement : TemplateHeader
-		where TNative : T.TemplateHeader
+		where TNative : Native.TemplateHeader
 	{
 		/// <summary>
 		/// Forms-side subscribers; the native CellUpdating hook exists only while this is not null.
@@ -95,7 +95,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 		/// <summary>
 		/// Native arguments become Forms arguments; content is prepared before the subscribers run.
 		/// </summary>
-		private void OnNativeElement_CellUpdating(object sender, T.TemplateHeaderCellUpdatingEventArgs args)
+		private void OnNativeElement_CellUpdating(object sender, Native.TemplateHeaderCellUpdatingEventArgs args)
 		{
 			TemplateHeaderCellUpdatingEventArgs xfargs = (TemplateHeaderCellUpdatingEventArgs)args.FromNativeToXfObject();
 			this.OnBeforeCellUpdating(xfargs);
@@ -111,7 +111,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 		/// </summary>
 		private void OnBeforeCellUpdating(TemplateHeaderCellUpdatingEventArgs e)
 		{
-			var contentControl = e.Implementation.Content as T.TemplateCellContainer;
+			var contentControl = e.Implementation.Content as Native.TemplateCellContainer;
 			e.Content = this._manager
 				.OnBeforeCellUpdating(e.CellInfo, contentControl, e.Content);
 		}

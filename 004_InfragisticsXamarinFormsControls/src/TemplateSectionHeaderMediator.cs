@@ -1,14 +1,14 @@
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class TemplateSectionHeaderMediator<TElement, TNative> : SectionHeaderMediator<TElement, TNative>, ITemplateSectionHeaderImplementation
 		where TElement : TemplateSectionHeader
-        where TNative : T.TemplateSectionHeader
+        where TNative : Native.TemplateSectionHeader
 	{
 		/// <summary>
 		/// Forms-side subscribers; the native CellUpdating hook is attached only while this is not
@@ -94,7 +94,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 		/// <summary>
 		/// Native arguments are converted, content is prepared, then the subscribers run.
 		/// </summary>
-		private void OnNativeElement_CellUpdating(object sender, T.TemplateSectionHeaderCellUpdatingEventArgs args)
+		private void OnNativeElement_CellUpdating(object sender, Native.TemplateSectionHeaderCellUpdatingEventArgs args)
 		{
 			TemplateSectionHeaderCellUpdatingEventArgs xfargs = (TemplateSectionHeaderCellUpdatingEventArgs)args.FromNativeToXfObject();
 			this.OnBeforeCellUpdating(xfargs);
@@ -105,7 +105,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 		}
 		private void OnBeforeCellUpdating(TemplateSectionHeaderCellUpdatingEventArgs e)
 		{
-			var contentControl = e.Implementation.Content as T.TemplateCellContainer;
+			var contentControl = e.Implementation.Content as Native.TemplateCellContainer;
 			e.Content = this._manager
 				.OnBeforeCellUpdating(e.CellInfo, contentControl, e.Content);
 		}

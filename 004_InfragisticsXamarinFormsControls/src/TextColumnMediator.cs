@@ -1,14 +1,14 @@
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class TextColumnMediator<TElement, TNative> : ColumnMediator<TElement, TNative>
 		where TElement : TextColumn
-		where TNative : T.TextColumn
+		where TNative : Native.TextColumn
 	{
 		internal TextColumnMediator(TNative native) : base(native)
 		{

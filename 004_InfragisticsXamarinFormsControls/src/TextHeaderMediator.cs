@@ -1,14 +1,14 @@
 using Infragistics.Portable.Runtime;
 using Xamarin.Forms;
 using Infragistics.Core;
-using T=Infragistics.Controls.Grids;
+using Native = Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 
 namespace Infragistics.XamarinForms.Controls.Grids
 {
 	internal partial class TextHeaderMediator<TElement, TNative> : HeaderMediator<TElement, TNative>
 		where TElement : TextHeader
-		where TNative : T.TextHeader
+		where TNative : Native.TextHeader
 	{
 		internal TextHeaderMediator(TNative native) : base(native)
 		{

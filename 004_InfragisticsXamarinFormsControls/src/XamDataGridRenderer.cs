@@ -3,7 +3,6 @@ using Infragistics.Controls.Grids;
 using Infragistics.XamarinForms.Controls;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms.Platform.Android;
-using AView = Android.Views.View;
 
 [assembly: Xamarin.Forms.ExportRenderer(typeof(Infragistics.XamarinForms.Controls.Grids.XamDataGrid), typeof(Infragistics.XamarinForms.Controls.Grids.XamDataGridRenderer))]
 
