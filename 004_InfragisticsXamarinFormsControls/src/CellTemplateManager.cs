@@ -99,14 +99,13 @@ namespace Infragistics.XamarinForms.Controls.Grids
                 if (this._currentIsSelector && this._selectorTemplates.TryGetValue(info.StyleKey, out newDataTemplate))
                     template = newDataTemplate;
 
-                TemplateCellContainer ext = container;
-                if (ext == null)
+                if (container == null)
                     return existingView;
 
-                if (ext != null && ext.XFSpecificContent != null)
+                if (container != null && container.XFSpecificContent != null)
                 {
                     // Update the DataContext
-                    TemplateView view = (TemplateView)ext.XFSpecificContent;
+                    TemplateView view = (TemplateView)container.XFSpecificContent;
                     // Rebinding comes first, so unchanged content still shows the new cell data. A
                     // view made without a template, or whose template gave no View, has no content.
                     if (view.Content != null)
@@ -153,8 +152,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
                     if( lp.Width != width || lp.Height != height )
                     {
                         SimpleViewGroup.LayoutParams lp2 = new SimpleViewGroup.LayoutParams(width, height);
-                        var xxx = Xamarin.Forms.Platform.Android.Platform.GetRenderer(view).ViewGroup;
-                        xxx.LayoutParameters = lp2;
+                        Xamarin.Forms.Platform.Android.Platform.GetRenderer(view).ViewGroup.LayoutParameters = lp2;
                     }
                 }
                 else
@@ -165,7 +163,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
                     // below.
                     info.EnsureOpacityForView(view, true);
 
-                    ext.XFSpecificContent = view;
+                    container.XFSpecificContent = view;
 
 
                     Xamarin.Forms.Platform.Android.IVisualElementRenderer visualElementRenderer = Xamarin.Forms.Platform.Android.Platform.CreateRenderer(view);
@@ -176,8 +174,8 @@ namespace Infragistics.XamarinForms.Controls.Grids
                     // Parenting to the grid element lets the cell view take part in the grid's
                     // Forms hierarchy.
                     view.Parent = (View)info.Implementation.Owner.XfExternalObject;
-                    Android.Views.ViewGroup xrenderer = visualElementRenderer.ViewGroup;
-                    container.AddView(xrenderer);
+                    Android.Views.ViewGroup rendererView = visualElementRenderer.ViewGroup;
+                    container.AddView(rendererView);
 
                     int width  = info.Width  - (info.PaddingLeft + info.PaddingRight);
                     int height = info.Height - (info.PaddingTop + info.PaddingBottom);
@@ -195,7 +193,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
                     }
 
                     SimpleViewGroup.LayoutParams lp = new SimpleViewGroup.LayoutParams(width, height);
-                    xrenderer.LayoutParameters = lp;
+                    rendererView.LayoutParameters = lp;
 
                     // A null template leaves the new view empty.
                     if (template != null)

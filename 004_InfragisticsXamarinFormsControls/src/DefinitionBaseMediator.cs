@@ -165,10 +165,10 @@ namespace Infragistics.XamarinForms.Controls.Grids
 			{
 				// Property names are copied into a list first, so that pushing values during the
 				// loop cannot disturb the enumeration.
-				var xfSet = new List<string>(newElement.GetPropertiesWithValues());
+				var propertyNames = new List<string>(newElement.GetPropertiesWithValues());
 				// Values already set on the new element are pushed to the native object before the
 				// change handlers are attached. These direct calls bypass the echo guard.
-				foreach(var name in xfSet)
+				foreach(var name in propertyNames)
 				{
 					OnElementPropertyChanged(name);
 				}

@@ -148,7 +148,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
                 
                 if (value != _xamarinFormElement)
                 {
-                    TElement _localPreviousXfElement = this._xamarinFormElement;
+                    TElement oldValue = this._xamarinFormElement;
                     this._xamarinFormElement = value;
                     try
                     {
@@ -156,8 +156,8 @@ namespace Infragistics.XamarinForms.Controls.Grids
                         // detach callback reads this field to find the grid the column was
                         // parented to. It is cleared in finally so that it is only non-null for
                         // the duration of OnElementChanged.
-                        _previousXfElement = _localPreviousXfElement;
-                        this.OnElementChanged(_localPreviousXfElement, value);
+                        _previousXfElement = oldValue;
+                        this.OnElementChanged(oldValue, value);
                     }
                     finally
                     {
@@ -773,7 +773,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             // The previous key is saved and restored rather than reset to the sentinel. A change
             // nested inside another (for example a native change raised while a different
             // Xamarin.Forms property is being pushed) then leaves the outer guard intact.
-            string _localPreviousInternalPropertyChanged = _currentInternalPropertyChanged;
+            string oldInternalProperty = _currentInternalPropertyChanged;
             _currentInternalPropertyChanged = currentPropertyName;
             try
             {
@@ -783,7 +783,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             }
             finally
             {
-                _currentInternalPropertyChanged = _localPreviousInternalPropertyChanged;
+                _currentInternalPropertyChanged = oldInternalProperty;
             }
         }
 
@@ -1088,7 +1088,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             // Saved and restored in finally so that an exception thrown while updating the element
             // cannot leave the guard stuck. A stuck guard would silently drop later changes to
             // that property.
-            string _localPreviousInternalPropertyChanged = _currentInternalPropertyChanged;
+            string oldInternalProperty = _currentInternalPropertyChanged;
             _currentInternalPropertyChanged = currentPropertyName;
             try
             {
@@ -1096,7 +1096,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             }
             finally
             {
-                _currentInternalPropertyChanged = _localPreviousInternalPropertyChanged;
+                _currentInternalPropertyChanged = oldInternalProperty;
             }
         }
 
