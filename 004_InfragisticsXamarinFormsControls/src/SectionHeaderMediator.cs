@@ -47,7 +47,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 				// Color conversion runs ConvertInternal then Convert so the native property
 				// receives its own color type.
 				case "SelectedBackground":
-					this.NativeElement.SelectedBackground = this.XamarinFormElement.SelectedBackground.ConvertInternal().Convert();;
+					this.NativeElement.SelectedBackground = this.XamarinFormElement.SelectedBackground.ConvertInternal().Convert();
 					break;
 				case "SummaryDisplayMode":
 					this.NativeElement.SummaryDisplayMode = XamarinFormElement.SummaryDisplayMode;

@@ -42,10 +42,10 @@ namespace Infragistics.XamarinForms.Controls.Grids
 					this.NativeElement.PaddingTop = this.XamarinFormElement.PaddingTop;
 					break;
 				case "SelectedBackground":
-					this.NativeElement.SelectedBackground = this.XamarinFormElement.SelectedBackground.ConvertInternal().Convert();;
+					this.NativeElement.SelectedBackground = this.XamarinFormElement.SelectedBackground.ConvertInternal().Convert();
 					break;
 				case "SummaryNameTextColor":
-					this.NativeElement.SummaryNameTextColor = this.XamarinFormElement.SummaryNameTextColor.ConvertInternal().Convert();;
+					this.NativeElement.SummaryNameTextColor = this.XamarinFormElement.SummaryNameTextColor.ConvertInternal().Convert();
 					break;
 				
 			}

@@ -181,7 +181,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             // side are parented to the current element. Columns removed are unparented. Native
             // columns come back through GetOrCreateXf, so an existing wrapper for a native column
             // is reused rather than duplicated.
-            var result = new CollectionMediator<Column, Infragistics.Controls.Grids.Column, Column>(source, target, IsTwoWayColumnsMediator, AttachColumnParent, (m) =>
+            return new CollectionMediator<Column, Infragistics.Controls.Grids.Column, Column>(source, target, IsTwoWayColumnsMediator, AttachColumnParent, (m) =>
             {
                 var child = m as Element;
                 if (child != null)
@@ -198,8 +198,6 @@ namespace Infragistics.XamarinForms.Controls.Grids
                     }
                 }
             }, (p) => (Infragistics.Controls.Grids.Column)WidgetUtilities.FromXfToNativeObject(p), (n) => (Column)ExternalObjectFactory.GetOrCreateXf(n, null));
-
-            return result;
         }
 
         /// <summary>
@@ -212,9 +210,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             {
                 return null;
             }
-            var result = new CollectionSynchronizer<Infragistics.Core.Controls.DataSource.IFilterExpression>(source, target, IsTwoWayFilterExpressionsMediator);
-
-            return result;
+            return new CollectionSynchronizer<Infragistics.Core.Controls.DataSource.IFilterExpression>(source, target, IsTwoWayFilterExpressionsMediator);
         }
 
         /// <summary>
@@ -227,9 +223,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             {
                 return null;
             }
-            var result = new CollectionMediator<ColumnGroupDescription, Infragistics.Controls.Grids.ColumnGroupDescription>(source, target, IsTwoWayGroupDescriptionsMediator, (p) => (Infragistics.Controls.Grids.ColumnGroupDescription)WidgetUtilities.FromXfToNativeObject(p), (n) => (ColumnGroupDescription)WidgetUtilities.FromNativeToXfObject(n));
-
-            return result;
+            return new CollectionMediator<ColumnGroupDescription, Infragistics.Controls.Grids.ColumnGroupDescription>(source, target, IsTwoWayGroupDescriptionsMediator, (p) => (Infragistics.Controls.Grids.ColumnGroupDescription)WidgetUtilities.FromXfToNativeObject(p), (n) => (ColumnGroupDescription)WidgetUtilities.FromNativeToXfObject(n));
         }
 
         /// <summary>
@@ -242,9 +236,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             {
                 return null;
             }
-            var result = new CollectionSynchronizer<object>(source, target, IsTwoWayPinnedItemsMediator);
-            
-            return result;
+            return new CollectionSynchronizer<object>(source, target, IsTwoWayPinnedItemsMediator);
         }
 
         /// <summary>
@@ -256,9 +248,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             {
                 return null;
             }
-            var result = new CollectionMediator<PrimaryKeyValue, Infragistics.Controls.Grids.PrimaryKeyValue>(source, target, IsTwoWayPinnedKeysMediator, (p) => (Infragistics.Controls.Grids.PrimaryKeyValue)WidgetUtilities.FromXfToNativeObject(p), (n) => (PrimaryKeyValue)WidgetUtilities.FromNativeToXfObject(n));
-
-            return result;
+            return new CollectionMediator<PrimaryKeyValue, Infragistics.Controls.Grids.PrimaryKeyValue>(source, target, IsTwoWayPinnedKeysMediator, (p) => (Infragistics.Controls.Grids.PrimaryKeyValue)WidgetUtilities.FromXfToNativeObject(p), (n) => (PrimaryKeyValue)WidgetUtilities.FromNativeToXfObject(n));
         }
 
         private CollectionMediator<ResponsiveState, Infragistics.Controls.Grids.ResponsiveState> CreateResponsiveStatesMediator(IList<ResponsiveState> source, IList<Infragistics.Controls.Grids.ResponsiveState> target)
@@ -267,9 +257,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             {
                 return null;
             }
-            var result = new CollectionMediator<ResponsiveState, Infragistics.Controls.Grids.ResponsiveState>(source, target, IsTwoWayResponsiveStatesMediator, (p) => (Infragistics.Controls.Grids.ResponsiveState)WidgetUtilities.FromXfToNativeObject(p), (n) => (ResponsiveState)WidgetUtilities.FromNativeToXfObject(n));
-
-            return result;
+            return new CollectionMediator<ResponsiveState, Infragistics.Controls.Grids.ResponsiveState>(source, target, IsTwoWayResponsiveStatesMediator, (p) => (Infragistics.Controls.Grids.ResponsiveState)WidgetUtilities.FromXfToNativeObject(p), (n) => (ResponsiveState)WidgetUtilities.FromNativeToXfObject(n));
         }
 
         private CollectionMediator<CellRange, Infragistics.Controls.Grids.CellRange> CreateSelectedCellRangesMediator(IList<CellRange> source, IList<Infragistics.Controls.Grids.CellRange> target)
@@ -278,9 +266,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             {
                 return null;
             }
-            var result = new CollectionMediator<CellRange, Infragistics.Controls.Grids.CellRange>(source, target, IsTwoWaySelectedCellRangesMediator, (p) => (Infragistics.Controls.Grids.CellRange)WidgetUtilities.FromXfToNativeObject(p), (n) => (CellRange)WidgetUtilities.FromNativeToXfObject(n));
-
-            return result;
+            return new CollectionMediator<CellRange, Infragistics.Controls.Grids.CellRange>(source, target, IsTwoWaySelectedCellRangesMediator, (p) => (Infragistics.Controls.Grids.CellRange)WidgetUtilities.FromXfToNativeObject(p), (n) => (CellRange)WidgetUtilities.FromNativeToXfObject(n));
         }
 
         private CollectionMediator<CellKey, Infragistics.Controls.Grids.CellKey> CreateSelectedCellsMediator(IList<CellKey> source, IList<Infragistics.Controls.Grids.CellKey> target)
@@ -289,9 +275,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             {
                 return null;
             }
-            var result = new CollectionMediator<CellKey, Infragistics.Controls.Grids.CellKey>(source, target, IsTwoWaySelectedCellsMediator, (p) => (Infragistics.Controls.Grids.CellKey)WidgetUtilities.FromXfToNativeObject(p), (n) => (CellKey)WidgetUtilities.FromNativeToXfObject(n));
-
-            return result;
+            return new CollectionMediator<CellKey, Infragistics.Controls.Grids.CellKey>(source, target, IsTwoWaySelectedCellsMediator, (p) => (Infragistics.Controls.Grids.CellKey)WidgetUtilities.FromXfToNativeObject(p), (n) => (CellKey)WidgetUtilities.FromNativeToXfObject(n));
         }
 
         /// <summary>
@@ -303,9 +287,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             {
                 return null;
             }
-            var result = new CollectionSynchronizer<object>(source, target, IsTwoWaySelectedItemsMediator);
-            
-            return result;
+            return new CollectionSynchronizer<object>(source, target, IsTwoWaySelectedItemsMediator);
         }
 
         /// <summary>
@@ -317,9 +299,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             {
                 return null;
             }
-            var result = new CollectionMediator<PrimaryKeyValue, Infragistics.Controls.Grids.PrimaryKeyValue>(source, target, IsTwoWaySelectedKeysMediator, (p) => (Infragistics.Controls.Grids.PrimaryKeyValue)WidgetUtilities.FromXfToNativeObject(p), (n) => (PrimaryKeyValue)WidgetUtilities.FromNativeToXfObject(n));
-
-            return result;
+            return new CollectionMediator<PrimaryKeyValue, Infragistics.Controls.Grids.PrimaryKeyValue>(source, target, IsTwoWaySelectedKeysMediator, (p) => (Infragistics.Controls.Grids.PrimaryKeyValue)WidgetUtilities.FromXfToNativeObject(p), (n) => (PrimaryKeyValue)WidgetUtilities.FromNativeToXfObject(n));
         }
 
         private CollectionMediator<ColumnSortDescription, Infragistics.Controls.Grids.ColumnSortDescription> CreateSortDescriptionsMediator(IList<ColumnSortDescription> source, IList<Infragistics.Controls.Grids.ColumnSortDescription> target)
@@ -328,9 +308,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             {
                 return null;
             }
-            var result = new CollectionMediator<ColumnSortDescription, Infragistics.Controls.Grids.ColumnSortDescription>(source, target, IsTwoWaySortDescriptionsMediator, (p) => (Infragistics.Controls.Grids.ColumnSortDescription)WidgetUtilities.FromXfToNativeObject(p), (n) => (ColumnSortDescription)WidgetUtilities.FromNativeToXfObject(n));
-
-            return result;
+            return new CollectionMediator<ColumnSortDescription, Infragistics.Controls.Grids.ColumnSortDescription>(source, target, IsTwoWaySortDescriptionsMediator, (p) => (Infragistics.Controls.Grids.ColumnSortDescription)WidgetUtilities.FromXfToNativeObject(p), (n) => (ColumnSortDescription)WidgetUtilities.FromNativeToXfObject(n));
         }
 
         private CollectionMediator<ColumnSummaryDescription, Infragistics.Controls.Grids.ColumnSummaryDescription> CreateSummaryDescriptionsMediator(IList<ColumnSummaryDescription> source, IList<Infragistics.Controls.Grids.ColumnSummaryDescription> target)
@@ -339,9 +317,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             {
                 return null;
             }
-            var result = new CollectionMediator<ColumnSummaryDescription, Infragistics.Controls.Grids.ColumnSummaryDescription>(source, target, IsTwoWaySummaryDescriptionsMediator, (p) => (Infragistics.Controls.Grids.ColumnSummaryDescription)WidgetUtilities.FromXfToNativeObject(p), (n) => (ColumnSummaryDescription)WidgetUtilities.FromNativeToXfObject(n));
-
-            return result;
+            return new CollectionMediator<ColumnSummaryDescription, Infragistics.Controls.Grids.ColumnSummaryDescription>(source, target, IsTwoWaySummaryDescriptionsMediator, (p) => (Infragistics.Controls.Grids.ColumnSummaryDescription)WidgetUtilities.FromXfToNativeObject(p), (n) => (ColumnSummaryDescription)WidgetUtilities.FromNativeToXfObject(n));
         }
 
         bool IXamDataGridImplementation.CanMoveColumnLeft(int columnIndex)
@@ -599,42 +575,42 @@ namespace Infragistics.XamarinForms.Controls.Grids
             {
                 // The link is cleared only if the old element still points at this native grid. If
                 // the element was already bound to another native grid, that link is left alone.
-                if (((XamDataGrid)oldElement).ConcreteObject == this.NativeElement)
+                if (oldElement.ConcreteObject == this.NativeElement)
                 {
-                    ((XamDataGrid)oldElement).ConcreteObject = null;
+                    oldElement.ConcreteObject = null;
                 }
             }
             if (newElement != null)
             {
-                ((XamDataGrid)newElement).ConcreteObject = this.NativeElement;
+                newElement.ConcreteObject = this.NativeElement;
             }
             // This is set on every switch, including to null. The native side then never refers to
             // an element this mediator has let go of.
             NativeElement.Implementation.XfExternalObject = newElement;
             if (oldElement != null)
             {
-                ((XamDataGrid)oldElement).InitializeImplementation((IXamDataGridImplementation)null);
+                oldElement.InitializeImplementation(null);
             }
             if (newElement != null)
             {
-                ((XamDataGrid)newElement).InitializeImplementation((IXamDataGridImplementation)this);
+                newElement.InitializeImplementation(this);
             }
             // Each Create call returns null when either list is missing. That collection is then
             // simply not synchronised, and the null checks below skip it.
             if (newElement != null)
             {
-                _columnsMediator = this.CreateColumnsMediator(((XamDataGrid)newElement).Columns, ((Infragistics.Controls.Grids.DataGridView)this.NativeElement).Columns);
-                _filterExpressionsMediator = this.CreateFilterExpressionsMediator(((XamDataGrid)newElement).FilterExpressions, ((Infragistics.Controls.Grids.DataGridView)this.NativeElement).FilterExpressions);
-                _groupDescriptionsMediator = this.CreateGroupDescriptionsMediator(((XamDataGrid)newElement).GroupDescriptions, ((Infragistics.Controls.Grids.DataGridView)this.NativeElement).GroupDescriptions);
-                _pinnedItemsMediator = this.CreatePinnedItemsMediator(((XamDataGrid)newElement).PinnedItems, ((Infragistics.Controls.Grids.DataGridView)this.NativeElement).PinnedItems);
-                _pinnedKeysMediator = this.CreatePinnedKeysMediator(((XamDataGrid)newElement).PinnedKeys, ((Infragistics.Controls.Grids.DataGridView)this.NativeElement).PinnedKeys);
-                _responsiveStatesMediator = this.CreateResponsiveStatesMediator(((XamDataGrid)newElement).ResponsiveStates, ((Infragistics.Controls.Grids.DataGridView)this.NativeElement).ResponsiveStates);
-                _selectedCellRangesMediator = this.CreateSelectedCellRangesMediator(((XamDataGrid)newElement).SelectedCellRanges, ((Infragistics.Controls.Grids.DataGridView)this.NativeElement).SelectedCellRanges);
-                _selectedCellsMediator = this.CreateSelectedCellsMediator(((XamDataGrid)newElement).SelectedCells, ((Infragistics.Controls.Grids.DataGridView)this.NativeElement).SelectedCells);
-                _selectedItemsMediator = this.CreateSelectedItemsMediator(((XamDataGrid)newElement).SelectedItems, ((Infragistics.Controls.Grids.DataGridView)this.NativeElement).SelectedItems);
-                _selectedKeysMediator = this.CreateSelectedKeysMediator(((XamDataGrid)newElement).SelectedKeys, ((Infragistics.Controls.Grids.DataGridView)this.NativeElement).SelectedKeys);
-                _sortDescriptionsMediator = this.CreateSortDescriptionsMediator(((XamDataGrid)newElement).SortDescriptions, ((Infragistics.Controls.Grids.DataGridView)this.NativeElement).SortDescriptions);
-                _summaryDescriptionsMediator = this.CreateSummaryDescriptionsMediator(((XamDataGrid)newElement).SummaryDescriptions, ((Infragistics.Controls.Grids.DataGridView)this.NativeElement).SummaryDescriptions);
+                _columnsMediator = this.CreateColumnsMediator(newElement.Columns, this.NativeElement.Columns);
+                _filterExpressionsMediator = this.CreateFilterExpressionsMediator(newElement.FilterExpressions, this.NativeElement.FilterExpressions);
+                _groupDescriptionsMediator = this.CreateGroupDescriptionsMediator(newElement.GroupDescriptions, this.NativeElement.GroupDescriptions);
+                _pinnedItemsMediator = this.CreatePinnedItemsMediator(newElement.PinnedItems, this.NativeElement.PinnedItems);
+                _pinnedKeysMediator = this.CreatePinnedKeysMediator(newElement.PinnedKeys, this.NativeElement.PinnedKeys);
+                _responsiveStatesMediator = this.CreateResponsiveStatesMediator(newElement.ResponsiveStates, this.NativeElement.ResponsiveStates);
+                _selectedCellRangesMediator = this.CreateSelectedCellRangesMediator(newElement.SelectedCellRanges, this.NativeElement.SelectedCellRanges);
+                _selectedCellsMediator = this.CreateSelectedCellsMediator(newElement.SelectedCells, this.NativeElement.SelectedCells);
+                _selectedItemsMediator = this.CreateSelectedItemsMediator(newElement.SelectedItems, this.NativeElement.SelectedItems);
+                _selectedKeysMediator = this.CreateSelectedKeysMediator(newElement.SelectedKeys, this.NativeElement.SelectedKeys);
+                _sortDescriptionsMediator = this.CreateSortDescriptionsMediator(newElement.SortDescriptions, this.NativeElement.SortDescriptions);
+                _summaryDescriptionsMediator = this.CreateSummaryDescriptionsMediator(newElement.SummaryDescriptions, this.NativeElement.SummaryDescriptions);
             }
             if (newElement != null)
             {
@@ -657,51 +633,51 @@ namespace Infragistics.XamarinForms.Controls.Grids
                 // Xamarin.Forms side.
                 this.UpdateFromSource(ref columnsCollectionMediator, ref filterExpressionsCollectionMediator, ref groupDescriptionsCollectionMediator, ref pinnedItemsCollectionMediator, ref pinnedKeysCollectionMediator, ref responsiveStatesCollectionMediator, ref selectedCellRangesCollectionMediator, ref selectedCellsCollectionMediator, ref selectedItemsCollectionMediator, ref selectedKeysCollectionMediator, ref sortDescriptionsCollectionMediator, ref summaryDescriptionsCollectionMediator); if (columnsCollectionMediator != null)
                 {
-                    ((ICollectionMediator)columnsCollectionMediator).UpdateFromSource();
+                    columnsCollectionMediator.UpdateFromSource();
                 }
                 if (filterExpressionsCollectionMediator != null)
                 {
-                    ((ICollectionMediator)filterExpressionsCollectionMediator).UpdateFromSource();
+                    filterExpressionsCollectionMediator.UpdateFromSource();
                 }
                 if (groupDescriptionsCollectionMediator != null)
                 {
-                    ((ICollectionMediator)groupDescriptionsCollectionMediator).UpdateFromSource();
+                    groupDescriptionsCollectionMediator.UpdateFromSource();
                 }
                 if (pinnedItemsCollectionMediator != null)
                 {
-                    ((ICollectionMediator)pinnedItemsCollectionMediator).UpdateFromSource();
+                    pinnedItemsCollectionMediator.UpdateFromSource();
                 }
                 if (pinnedKeysCollectionMediator != null)
                 {
-                    ((ICollectionMediator)pinnedKeysCollectionMediator).UpdateFromSource();
+                    pinnedKeysCollectionMediator.UpdateFromSource();
                 }
                 if (responsiveStatesCollectionMediator != null)
                 {
-                    ((ICollectionMediator)responsiveStatesCollectionMediator).UpdateFromSource();
+                    responsiveStatesCollectionMediator.UpdateFromSource();
                 }
                 if (selectedCellRangesCollectionMediator != null)
                 {
-                    ((ICollectionMediator)selectedCellRangesCollectionMediator).UpdateFromSource();
+                    selectedCellRangesCollectionMediator.UpdateFromSource();
                 }
                 if (selectedCellsCollectionMediator != null)
                 {
-                    ((ICollectionMediator)selectedCellsCollectionMediator).UpdateFromSource();
+                    selectedCellsCollectionMediator.UpdateFromSource();
                 }
                 if (selectedItemsCollectionMediator != null)
                 {
-                    ((ICollectionMediator)selectedItemsCollectionMediator).UpdateFromSource();
+                    selectedItemsCollectionMediator.UpdateFromSource();
                 }
                 if (selectedKeysCollectionMediator != null)
                 {
-                    ((ICollectionMediator)selectedKeysCollectionMediator).UpdateFromSource();
+                    selectedKeysCollectionMediator.UpdateFromSource();
                 }
                 if (sortDescriptionsCollectionMediator != null)
                 {
-                    ((ICollectionMediator)sortDescriptionsCollectionMediator).UpdateFromSource();
+                    sortDescriptionsCollectionMediator.UpdateFromSource();
                 }
                 if (summaryDescriptionsCollectionMediator != null)
                 {
-                    ((ICollectionMediator)summaryDescriptionsCollectionMediator).UpdateFromSource();
+                    summaryDescriptionsCollectionMediator.UpdateFromSource();
                 }
             }
             // The old element is unhooked before any values are replayed, so its changes no longer
@@ -721,12 +697,12 @@ namespace Infragistics.XamarinForms.Controls.Grids
                 // Only properties that hold a value on the new element are replayed, which leaves
                 // native defaults untouched for the rest. The names are copied into a list before
                 // any value is pushed.
-                List<string> elementPropertyChangedList = new List<string>(((ViewBase)newElement).GetPropertiesWithValues());
+                List<string> elementPropertyChangedList = new List<string>(newElement.GetPropertiesWithValues());
                 foreach (string propertyName in elementPropertyChangedList)
                 {
                     // Calls the string overload directly, bypassing the echo guard. The initial
                     // push therefore always reaches the native grid.
-                    OnElementPropertyChanged((string)propertyName);
+                    OnElementPropertyChanged(propertyName);
                 }
             }
             // Subscribed only after the replay, so the initial push does not go through the
@@ -1224,8 +1200,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
         /// </summary>
         private void OnNativeElement_ColumnExchangingAnimationCanceled(object sender, EventArgs e)
         {
-            var e_ = e;
-            _columnExchangingAnimationCanceled(this, e_);
+            _columnExchangingAnimationCanceled(this, e);
         }
         private System.EventHandler<System.EventArgs> _columnExchangingAnimationCanceled;
         event System.EventHandler<System.EventArgs> IXamDataGridImplementation.ColumnExchangingAnimationCanceled
@@ -1252,8 +1227,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 
         private void OnNativeElement_ColumnExchangingAnimationCompleted(object sender, EventArgs e)
         {
-            var e_ = e;
-            _columnExchangingAnimationCompleted(this, e_);
+            _columnExchangingAnimationCompleted(this, e);
         }
         private System.EventHandler<System.EventArgs> _columnExchangingAnimationCompleted;
         event System.EventHandler<System.EventArgs> IXamDataGridImplementation.ColumnExchangingAnimationCompleted
@@ -1308,8 +1282,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 
         private void OnNativeElement_ColumnHidingAnimationCanceled(object sender, EventArgs e)
         {
-            var e_ = e;
-            _columnHidingAnimationCanceled(this, e_);
+            _columnHidingAnimationCanceled(this, e);
         }
         private System.EventHandler<System.EventArgs> _columnHidingAnimationCanceled;
         event System.EventHandler<System.EventArgs> IXamDataGridImplementation.ColumnHidingAnimationCanceled
@@ -1336,8 +1309,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 
         private void OnNativeElement_ColumnHidingAnimationCompleted(object sender, EventArgs e)
         {
-            var e_ = e;
-            _columnHidingAnimationCompleted(this, e_);
+            _columnHidingAnimationCompleted(this, e);
         }
         private System.EventHandler<System.EventArgs> _columnHidingAnimationCompleted;
         event System.EventHandler<System.EventArgs> IXamDataGridImplementation.ColumnHidingAnimationCompleted
@@ -1364,8 +1336,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 
         private void OnNativeElement_ColumnMovingAnimationCanceled(object sender, EventArgs e)
         {
-            var e_ = e;
-            _columnMovingAnimationCanceled(this, e_);
+            _columnMovingAnimationCanceled(this, e);
         }
         private System.EventHandler<System.EventArgs> _columnMovingAnimationCanceled;
         event System.EventHandler<System.EventArgs> IXamDataGridImplementation.ColumnMovingAnimationCanceled
@@ -1392,8 +1363,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 
         private void OnNativeElement_ColumnMovingAnimationCompleted(object sender, EventArgs e)
         {
-            var e_ = e;
-            _columnMovingAnimationCompleted(this, e_);
+            _columnMovingAnimationCompleted(this, e);
         }
         private System.EventHandler<System.EventArgs> _columnMovingAnimationCompleted;
         event System.EventHandler<System.EventArgs> IXamDataGridImplementation.ColumnMovingAnimationCompleted
@@ -1448,8 +1418,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 
         private void OnNativeElement_ColumnShowingAnimationCanceled(object sender, EventArgs e)
         {
-            var e_ = e;
-            _columnShowingAnimationCanceled(this, e_);
+            _columnShowingAnimationCanceled(this, e);
         }
         private System.EventHandler<System.EventArgs> _columnShowingAnimationCanceled;
         event System.EventHandler<System.EventArgs> IXamDataGridImplementation.ColumnShowingAnimationCanceled
@@ -1476,8 +1445,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
 
         private void OnNativeElement_ColumnShowingAnimationCompleted(object sender, EventArgs e)
         {
-            var e_ = e;
-            _columnShowingAnimationCompleted(this, e_);
+            _columnShowingAnimationCompleted(this, e);
         }
         private System.EventHandler<System.EventArgs> _columnShowingAnimationCompleted;
         event System.EventHandler<System.EventArgs> IXamDataGridImplementation.ColumnShowingAnimationCompleted
@@ -1736,7 +1704,7 @@ namespace Infragistics.XamarinForms.Controls.Grids
             var child = xf as Element;
             if (child != null)
             {
-                child.Parent = (Element)XamarinFormElement;
+                child.Parent = XamarinFormElement;
             }
             return xf;
         }
