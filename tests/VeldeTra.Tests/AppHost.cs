@@ -51,6 +51,12 @@ namespace VeldeTra.Tests
             }
         }
 
+        /// <summary>
+        /// Runs the action on the app's main thread, where the pages' bindings apply, and waits
+        /// for it, so that a bound property set in a test is not raced by an earlier apply.
+        /// </summary>
+        public static void OnMainThread(Action action) => Xamarin.Forms.Device.InvokeOnMainThreadAsync(action).Wait();
+
         public static bool WaitFor(Func<bool> condition, int milliseconds = 5000)
         {
             var until = DateTime.Now.AddMilliseconds(milliseconds);

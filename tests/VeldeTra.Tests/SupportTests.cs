@@ -17,10 +17,13 @@ namespace VeldeTra.Tests
         public void SendToSupportComposesTheRequest()
         {
             var vm = Support;
-            vm.Name = "Ada";
-            vm.Email = "ada@example.com";
-            vm.Telephone = "0123";
-            vm.Message = "The needle sticks";
+            AppHost.OnMainThread(() =>
+            {
+                vm.Name = "Ada";
+                vm.Email = "ada@example.com";
+                vm.Telephone = "0123";
+                vm.Message = "The needle sticks";
+            });
             var before = Directory.Exists(Email.Outbox) ? Directory.GetDirectories(Email.Outbox).Length : 0;
             vm.SendToSupportCommand.Execute(null);
             Assert.True(AppHost.WaitFor(() => Directory.Exists(Email.Outbox) && Directory.GetDirectories(Email.Outbox).Length > before));
@@ -35,9 +38,12 @@ namespace VeldeTra.Tests
         public void SendToSupportRefusesAMissingField(string email, string name, string phone, string alert)
         {
             var vm = Support;
-            vm.Email = email;
-            vm.Name = name;
-            vm.Telephone = phone;
+            AppHost.OnMainThread(() =>
+            {
+                vm.Email = email;
+                vm.Name = name;
+                vm.Telephone = phone;
+            });
             vm.SendToSupportCommand.Execute(null);
             Assert.Equal(alert, Toast.Shown.Last());
         }
